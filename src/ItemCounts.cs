@@ -1,0 +1,5 @@
+using System.Collections.Generic;
+
+class ItemCounts{
+    internal static Dictionary<string,int> Counts;
+}

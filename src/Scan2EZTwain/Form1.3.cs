@@ -1,0 +1,647 @@
+using System;
+using System.IO;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Collections.Generic;
+using System.Text;
+using System.Windows.Forms;
+using System.Threading;
+using Dosadi.EZTwain;
+using Google.GData.Client;
+using Google.GData.Documents;
+using Scan2EZTwain;
+using tessnet2;
+using Microsoft.Win32;
+using System.Deployment.Application;
+
+namespace Scan2EZTwain
+{
+    public partial class Form1 : Form
+    {
+        public void MySizeModeRadioButtonsR2()
+        {
+            if (m_hdib != IntPtr.Zero)
+            {
+                //We already have an image dow fit it to panel
+                DisplayScrollBars();
+                SetScrollBarValues();
+                PicBox.SizeMode = PictureBoxSizeMode.AutoSize;
+                return;
+            }
+
+            string filename = "";
+            string initialDir = this.txtPath.Text;
+
+            OpenFileDialog openFile = new OpenFileDialog();
+            {
+                openFile.Filter =
+              "All File Formats (*.bmp;*.jpg;*.jpeg;*.gif;*.tif;*.tiff;*.png;*.pdf;*.dcx)" +
+              "|*.bmp;*.jpg;*.jpeg;*.gif;*.tif;*.tiff;*.png;*.pdf;*.dcx|" +
+              "Windows Bitmaps (*.bmp)|*.bmp|" +
+              "GIF Files (*.gif)|*.gif|" +
+              "JPEG Files (*.jpg)|*.jpg;*.jpeg|" +
+              "TIF Files (*.tif)|*.tif|" +
+                "Adobe Files PDF-A ISO 19005 (*.pdf)|*.pdf|" +
+              "PNG Files (*.png)|*.png|" +
+              "DCX Files (*.dcx)|*.dcx";
+                openFile.Title = "Select a Image File";
+                openFile.InitialDirectory = this.txtPath.Text;
+            }
+
+            if (openFile.ShowDialog() == DialogResult.OK)
+            {
+                axShockwaveFlash1.Visible = true;
+                checkedListBox1.Visible = false;
+                filename = openFile.FileName;
+                IntPtr hdib = Dosadi.EZTwain.EZTwain.LoadFromFilename(filename);
+                SetImage(hdib);
+            }
+
+            Dosadi.EZTwain.EZTwain.ReportLastError("loading file");
+        }
+
+        public void MySizeModeRadioButtonsR3()
+        {
+            if (m_hdib != IntPtr.Zero)
+            {
+                //We already have an image dow fit it to panel
+                DisplayScrollBars();
+                SetScrollBarValues();
+                PicBox.SizeMode = PictureBoxSizeMode.StretchImage;
+                return;
+            }
+
+            string filename = "";
+            string initialDir = this.txtPath.Text;
+
+            OpenFileDialog openFile = new OpenFileDialog();
+            {
+                openFile.Filter =
+              "All File Formats (*.bmp;*.jpg;*.jpeg;*.gif;*.tif;*.tiff;*.png;*.pdf;*.dcx)" +
+              "|*.bmp;*.jpg;*.jpeg;*.gif;*.tif;*.tiff;*.png;*.pdf;*.dcx|" +
+              "Windows Bitmaps (*.bmp)|*.bmp|" +
+              "GIF Files (*.gif)|*.gif|" +
+              "JPEG Files (*.jpg)|*.jpg;*.jpeg|" +
+              "TIF Files (*.tif)|*.tif|" +
+              "Adobe Files PDF-A ISO 19005(*.pdf)|*.pdf|" +
+              "PNG Files (*.png)|*.png|" +
+              "DCX Files (*.dcx)|*.dcx";
+                openFile.Title = "Select a Image File";
+                openFile.InitialDirectory = this.txtPath.Text;
+            }
+
+            if (openFile.ShowDialog() == DialogResult.OK)
+            {
+                axShockwaveFlash1.Visible = true;
+                checkedListBox1.Visible = false;
+                filename = openFile.FileName;
+                IntPtr hdib = Dosadi.EZTwain.EZTwain.LoadFromFilename(filename);
+                SetImage(hdib);
+            }
+
+            Dosadi.EZTwain.EZTwain.ReportLastError("loading file");
+        }
+        public void MySizeModeRadioButtonsR4()
+        {
+            if (m_hdib != IntPtr.Zero)
+            {
+                //We already have an image dow fit it to panel
+                DisplayScrollBars();
+                SetScrollBarValues();
+                PicBox.SizeMode = PictureBoxSizeMode.Normal;  //Make sure to check sizemode properties of PictureBox
+                return;
+            }
+
+            string filename = "";
+            string initialDir = this.txtPath.Text;
+
+            OpenFileDialog openFile = new OpenFileDialog();
+            {
+                openFile.Filter =
+              "All File Formats (*.bmp;*.jpg;*.jpeg;*.gif;*.tif;*.tiff;*.png;*.pdf;*.dcx)" +
+              "|*.bmp;*.jpg;*.jpeg;*.gif;*.tif;*.tiff;*.png;*.pdf;*.dcx|" +
+              "Windows Bitmaps (*.bmp)|*.bmp|" +
+              "GIF Files (*.gif)|*.gif|" +
+              "JPEG Files (*.jpg)|*.jpg;*.jpeg|" +
+              "TIF Files (*.tif)|*.tif|" +
+                     "Adobe Files PDF-A ISO 19005 (*.pdf)|*.pdf|" +
+              "PNG Files (*.png)|*.png|" +
+              "DCX Files (*.dcx)|*.dcx";
+                openFile.Title = "Select a Image File";
+                openFile.InitialDirectory = this.txtPath.Text;
+            }
+
+            if (openFile.ShowDialog() == DialogResult.OK)
+            {
+                axShockwaveFlash1.Visible = true;
+                checkedListBox1.Visible = false;
+                filename = openFile.FileName;
+                IntPtr hdib = Dosadi.EZTwain.EZTwain.LoadFromFilename(filename);
+                SetImage(hdib);
+            }
+
+            Dosadi.EZTwain.EZTwain.ReportLastError("loading file");
+        }
+
+        public void MyAcquireScan()
+        {
+            progressBar1.Refresh();
+            int num = (int)((((double)progressBar1.Value) / ((double)progressBar1.Maximum)) * 100);
+            progressBar1.CreateGraphics().DrawString(num.ToString() + "% Scanning", new System.Drawing.Font("Arial", (float)(8.25), System.Drawing.FontStyle.Regular), Brushes.White, new PointF(progressBar1.Width / 2 - 10, progressBar1.Height / 2 - 7));
+
+            progressBar1.Value = 10;
+            IntPtr hdib = Dosadi.EZTwain.EZTwain.Acquire(this.Handle);
+            progressBar1.Value = 50;
+            if (hdib != IntPtr.Zero)
+            {
+                axShockwaveFlash1.Visible = true;                              //Scan Image panel icon
+                winWordControl1.Visible = false;
+                panel2.Visible = false;
+                checkedListBox1.Visible = false;
+                PicBox.Visible = true;
+                SetImage(hdib);
+                DisplayScrollBars();
+
+                SetScrollBarValues();
+                progressBar1.Value = 100;
+            }
+            progressBar1.Value = 0;
+        }
+
+        public static DialogResult InputBox(string title, string promptText, ref string Job_Name)
+        {
+            Form form = new Form();
+            Label label = new Label();
+            TextBox textBox = new TextBox();
+            Button buttonOk = new Button();
+            Button buttonCancel = new Button();
+
+            form.Text = title;
+            label.Text = promptText;
+            textBox.Text = Job_Name;
+            buttonOk.Text = "OK";
+            buttonCancel.Text = "Cancel";
+            buttonOk.DialogResult = DialogResult.OK;
+            buttonCancel.DialogResult = DialogResult.Cancel;
+
+            label.SetBounds(9, 20, 372, 13);
+            textBox.SetBounds(12, 36, 372, 20);
+            buttonOk.SetBounds(228, 72, 75, 23);
+            buttonCancel.SetBounds(309, 72, 75, 23);
+
+            label.AutoSize = true;
+            textBox.Anchor = textBox.Anchor | AnchorStyles.Right;
+            buttonOk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            buttonCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+
+            form.ClientSize = new Size(396, 107);
+            form.Controls.AddRange(new Control[] { label, textBox, buttonOk, buttonCancel });
+            form.ClientSize = new Size(Math.Max(300, label.Right + 10), form.ClientSize.Height);
+            form.FormBorderStyle = FormBorderStyle.FixedDialog;
+            form.StartPosition = FormStartPosition.CenterScreen;
+            form.MinimizeBox = false;
+            form.MaximizeBox = false;
+            form.AcceptButton = buttonOk;
+            form.CancelButton = buttonCancel;
+
+            DialogResult dialogResult = form.ShowDialog();
+            Job_Name = textBox.Text;
+            return dialogResult;
+        }
+
+        public void MySaveScan()
+        {
+
+            if (MessageBox.Show("Do you want to Create Scan Job Folder?", "Scan Job Folder", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                // Form prmpt for Job Folder Name
+                string Job_Name = "Create a Job Folder Name";
+                if (InputBox("New Scan & OCR Job Folder", "Your Home Folder is: " + txtPath.Text, ref Job_Name) == DialogResult.OK)
+                {
+                    //pattern for block characters filename
+                    char[] IllegalChars = new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|', ',' };
+                    int x;
+
+                    //replace each block character found in the method parameter
+                    while ((x = Job_Name.IndexOfAny(IllegalChars)) >= 0)
+                    {
+                        //replace one block character occurence
+                        Job_Name = Job_Name.Remove(x, 1);
+                        MessageBox.Show("Your Job Name Contains illegal Characters. \r\n\r\nClick OK to try again", " Error in your Job Folder Name", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        //Try agai with a new template file name
+                        MySaveScan();
+                        return;
+                    }
+
+                    // Make outdir string the Home folder Job_Name 
+                    string outdir = txtPath.Text + "\\" + Job_Name;
+                    string fileName = openFileDialog1.FileName;
+
+                    //Create Job Folder in specified Home folder
+                    System.IO.Directory.CreateDirectory(outdir);
+
+                    // Form prompts user to send&save images on the scanner or from the image panel
+                    SaveFileDialog fileDlg = new SaveFileDialog();
+                    fileDlg.Filter =
+                  "All File Formats (*.bmp;*.jpg;*.jpeg;*.gif;*.tif;*.tiff;*.png;*.pdf;*.dcx)" +
+                  "|*.bmp;*.jpg;*.jpeg;*.gif;*.tif;*.tiff;*.png;*.pdf;*.dcx";
+                    fileDlg.Filter +=
+                  "|Windows Bitmaps (*.bmp)|*.bmp|" +
+                  "GIF Files (*.gif)|*.gif|" +
+                  "JPEG Files (*.jpg)|*.jpg;*.jpeg|" +
+                  "TIF Files (*.tif)|*.tif|" +
+                  "Adobe Files PDF-A ISO 19005 (*.pdf)|*.pdf|" +
+                  "PNG Files (*.png)|*.png|" +
+                  "DCX Files (*.dcx)|*.dcx";
+                    fileDlg.Title = "Save Image File as";
+                    fileDlg.InitialDirectory = outdir;
+
+
+                    if (fileDlg.ShowDialog() == DialogResult.OK)
+                    {
+                        fileName = fileDlg.FileName;
+                        EZTwain.WriteToFilename(m_hdib, fileName);
+                        return;
+                    }
+                }
+            }
+            //Create Job Folder without job folder name
+
+            string filename = "";
+            string initDir = txtPath.Text;
+            SaveFileDialog fileDlg1 = new SaveFileDialog();
+            fileDlg1.Filter =
+                "All File Formats (*.bmp;*.jpg;*.jpeg;*.gif;*.tif;*.tiff;*.png;*.pdf;*.dcx)" +
+                "|*.bmp;*.jpg;*.jpeg;*.gif;*.tif;*.tiff;*.png;*.pdf;*.dcx";
+            fileDlg1.Filter +=
+                "|Windows Bitmaps (*.bmp)|*.bmp|" +
+                "GIF Files (*.gif)|*.gif|" +
+                "JPEG Files (*.jpg)|*.jpg;*.jpeg|" +
+                "TIF Files (*.tif)|*.tif|" +
+                "Adobe Files PDF-A ISO 19005 (*.pdf)|*.pdf|" +
+                "PNG Files (*.png)|*.png|" +
+                "DCX Files (*.dcx)|*.dcx";
+            fileDlg1.Title = "Save Image File as";
+            fileDlg1.InitialDirectory = initDir;
+
+            if (fileDlg1.ShowDialog() == DialogResult.OK)
+            {
+                filename = fileDlg1.FileName;
+                EZTwain.WriteToFilename(m_hdib, filename);
+                return;
+            }
+        }
+
+
+        public void MyLeft90()
+        {
+            if (m_hdib != IntPtr.Zero)
+            {
+                //We already have an image so rotate this one
+                SetImage(EZTwain.DIB_Rotate90(m_hdib, -1));
+                return;
+            }
+
+            string filename = "";
+            string initialDir = txtPath.Text;
+
+            OpenFileDialog openFile = new OpenFileDialog();
+            {
+                openFile.Filter =
+              "All File Formats (*.bmp;*.jpg;*.jpeg;*.gif;*.tif;*.tiff;*.png;*.pdf;*.dcx)" +
+              "|*.bmp;*.jpg;*.jpeg;*.gif;*.tif;*.tiff;*.png;*.pdf;*.dcx|" +
+              "Windows Bitmaps (*.bmp)|*.bmp|" +
+              "GIF Files (*.gif)|*.gif|" +
+              "JPEG Files (*.jpg)|*.jpg;*.jpeg|" +
+              "TIF Files (*.tif)|*.tif|" +
+                    "Adobe Files PDF-A ISO 19005 (*.pdf)|*.pdf|" +
+              "PNG Files (*.png)|*.png|" +
+              "DCX Files (*.dcx)|*.dcx";
+                openFile.Title = "Select a Image File";
+                openFile.InitialDirectory = txtPath.Text;
+            }
+
+            if (openFile.ShowDialog() == DialogResult.OK)
+            {
+                axShockwaveFlash1.Visible = true;
+                checkedListBox1.Visible = false;
+                filename = openFile.FileName;
+                IntPtr hdib = Dosadi.EZTwain.EZTwain.LoadFromFilename(filename);
+                SetImage(hdib);
+            }
+
+            Dosadi.EZTwain.EZTwain.ReportLastError("loading file");
+
+            //Log File exception errors
+            String path = Application.StartupPath + "\\Logs";
+            Form1.CreateLogFiles createlogs = new Form1.CreateLogFiles();
+            createlogs.ErrorLog(path + @"\", "==>Action: Rotate Left button from Image Panel" + "\r\n" + "==>Event: Can't load file" + "\r\n" + "==>Application Exception:Can't load file from the Image Panel");
+        }
+
+
+
+        public void MyRight90()
+        {
+            if (m_hdib != IntPtr.Zero)
+            {
+                //We already have an image so rotate this one
+                SetImage(EZTwain.DIB_Rotate90(m_hdib, 1));
+                return;
+            }
+
+            string filename = "";
+            string initialDir = this.txtPath.Text;
+
+            OpenFileDialog openFile = new OpenFileDialog();
+            {
+                openFile.Filter =
+              "All File Formats (*.bmp;*.jpg;*.jpeg;*.gif;*.tif;*.tiff;*.png;*.pdf;*.dcx)" +
+              "|*.bmp;*.jpg;*.jpeg;*.gif;*.tif;*.tiff;*.png;*.pdf;*.dcx|" +
+              "Windows Bitmaps (*.bmp)|*.bmp|" +
+              "GIF Files (*.gif)|*.gif|" +
+              "JPEG Files (*.jpg)|*.jpg;*.jpeg|" +
+              "TIF Files (*.tif)|*.tif|" +
+                    "Adobe Files PDF-A ISO 19005 (*.pdf)|*.pdf|" +
+              "PNG Files (*.png)|*.png|" +
+              "DCX Files (*.dcx)|*.dcx";
+                openFile.Title = "Select a Image File";
+                openFile.InitialDirectory = this.txtPath.Text;
+            }
+
+            if (openFile.ShowDialog() == DialogResult.OK)
+            {
+                axShockwaveFlash1.Visible = true;
+                checkedListBox1.Visible = false;
+                filename = openFile.FileName;
+                IntPtr hdib = Dosadi.EZTwain.EZTwain.LoadFromFilename(filename);
+                SetImage(hdib);
+            }
+            Dosadi.EZTwain.EZTwain.ReportLastError("loading file");
+
+            //Log File exception errors
+            String path = Application.StartupPath + "\\Logs";
+            Form1.CreateLogFiles createlogs = new Form1.CreateLogFiles();
+            createlogs.ErrorLog(path + @"\", "==>Action: Rotate Right button from Image Panel" + "\r\n" + "==>Event: Can't load file" + "\r\n" + "==>Application Exception:Can't load file from the Image Panel");
+        }
+
+        public void MyEnumDevs()
+        {
+            StringBuilder sb = new StringBuilder();
+
+            if (EZTwain.GetSourceList())
+            {
+                // Ensure the StringBuilder has enough capacity.
+
+                sb.EnsureCapacity(THUMBNAIL_MIN_SIZE);
+
+                while (EZTwain.GetNextSourceName(sb))
+                {
+                    string sTmp = sb.ToString();
+                    MessageBox.Show(sTmp);
+                    sb.EnsureCapacity(THUMBNAIL_MIN_SIZE);
+                }
+            }
+            else
+            {
+                MessageBox.Show("No TWAIN devices found.");
+            }
+        }
+
+
+        public void MyOpenAllImages()
+        {
+            string path = "C:\\Documents and Settings\\user.DEV.000\\My Documents\\My Pictures\\Create a Job Folder Name_20\\";
+
+            string names = "My Files: ";
+
+            try
+            {
+                string[] fileArray = Directory.GetFiles(path, "*.tif", System.IO.SearchOption.TopDirectoryOnly);
+                foreach (string file in fileArray)
+                {
+                    names = names + openFileDialog1.FileName + "; ";
+                    openFileDialog1.FileName = file;
+                    m_image = new Bitmap(openFileDialog1.FileName);       //Ensures same image at ocr is displayed in panel after: override  images
+                    m_image.SetResolution(96, 96);
+                    panel2.Visible = true;
+                    panel2.AutoScrollMinSize = m_image.Size;
+                    panel2.Refresh();
+                }
+
+            }
+            catch (Exception xx)
+            {
+                MessageBox.Show("Error reading file: " + xx.Message);
+
+            }
+
+        }
+
+
+        public void MyScanSingleDocOCR()
+        {
+            checkedListBox1.Items.Clear();
+
+            // Form prmpt for Job Folder Name
+            string sTextToEnter = "Create a Job Folder Name";
+            if (InputBox("New Scan & OCR Job Folder", "Your Home Folder is: " + txtPath.Text, ref sTextToEnter) == DialogResult.OK)
+            {
+                //pattern for block characters filename
+                char[] IllegalChars = new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|', ',' };
+                int x;
+
+                //replace each block character found in the method parameter
+                while ((x = sTextToEnter.IndexOfAny(IllegalChars)) >= 0)
+                {
+                    //replace one block character occurence
+                    sTextToEnter = sTextToEnter.Remove(x, 1);
+                    MessageBox.Show("Your Job Name Contains illegal Characters. \r\n\r\nClick OK to try again", " Error in your Job Folder Name", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    //Try agai with a new template file name
+                    MyScanMultiDocs();
+                    return;
+                }
+
+                // Make outdir string the Home folder Job_Name
+                string outdir = txtPath.Text + "\\" + sTextToEnter;
+
+                //Create Job Folder in specified Home folder
+                System.IO.Directory.CreateDirectory(outdir);
+
+                axShockwaveFlash1.Visible = true;  //image scanned, periodically change: refreshes to api to calculate values
+                winWordControl1.Visible = false;
+                panel2.Visible = true;             //Image scanned, user can open image file 
+                checkedListBox1.Visible = false;    //OCR completed, Italic words identified: user can open doc
+                checkedListBox1.Items.Clear();
+                btn_Generate_Index.Visible = false;
+                PicBox.Visible = true;
+                progressBar1.Value = 0;
+
+                int tot;
+                int _invalue = 0;
+                int _outvalue = 0;
+                string colours = colour.Text; //quality, colour, imagename, deskew, duplex, feeder
+                string quali = quality.Text;
+                string imagenames = imagename.Text;
+                string deskews = deskew.Text;
+                string resol = resolution.Text;
+                string skips = skippages.Text;   //0, 1, 2, 3 blank page mode
+                string dups = duplex.Text;       //65535(true) OR 0 (false);
+                string feed = feeder.Text;       //65535(true) OR 0(false);
+                string eDateTime = System.DateTime.Now.ToString("ss-dd-MM-yyyy");
+
+                int qual = Convert.ToInt16(quali);
+                int colr = Convert.ToInt16(colours);
+                string imagenamer = imagenames;
+                int deskw = Convert.ToInt16(deskews);
+                int resolu = Convert.ToInt16(resol);
+                int skp = Convert.ToInt16(skips);
+                bool dup = Convert.ToBoolean(dups);
+                bool feedr = Convert.ToBoolean(feed);
+                string outdid = eDateTime;
+                string homedir = txtPath.Text;
+
+                EZTwain.LogFile(0); 
+                EZTwain.SetHideUI(true);
+                EZTwain.SetFileAppendFlag(false);
+                EZTwain.SetJpegQuality(qual);          //70 for jpg but with png 0 stops interval 0 to100
+                EZTwain.SetAutoDeskew(deskw);
+
+                if (EZTwain.OpenDefaultSource())
+                {
+                    backgroundWorker1.RunWorkerAsync();
+                    label_bar2.Visible = false;
+                    EZTwain.SelectFeeder(feedr);
+                    EZTwain.EnableDuplex(false);  
+                    EZTwain.SetPixelType(colr);
+                    EZTwain.SetResolution(resolu);
+                    EZTwain.SetBlankPageMode(skp);
+                    EZTwain.SetPaperSize(1);       //paper type(letter, legal, a4 iso, b5 iso, jis b6
+                    EZTwain.SetLightPath(true);
+                    EZTwain.SetXferCount(1);       //count for progress
+                    EZTwain.SetAutoScan(true);
+                    EZTwain.SetMultiTransfer(true);
+
+                    int tmpCt = 1;
+                    progressBar1.Value = 50;
+                    do
+                    {
+                        // Save the document as a temporary TIF image 
+                        string templateFile = string.Format(@"\Template_" + sTextToEnter + "_" + imagenamer + "{0}_" + eDateTime + ".tif", tmpCt);
+                        IntPtr hDIB = EZTwain.Acquire(Handle);
+                        if (hDIB == IntPtr.Zero)
+                        {
+                            SetImage(hDIB);
+                            //Log File
+                            Form1.CreateLogFiles pnglogsd = new Form1.CreateLogFiles();
+                            pnglogsd.ErrorLog(Application.StartupPath + @"\Logs\", "==>Action: Learning mode from Forms Panel" + Environment.NewLine + "==>Event: Unable to Scan" + Environment.NewLine + "==>Application Exception:Unable to acquire image from scanner. Paper not loaded or paper jam");
+                            MessageBox.Show("Document could not be scanned.\r\n\r\nPossible causes:\r\n\r\n(1) Paper not loaded in scanner\r\n\r\n(2) Paper Jam\r\n\r\n(3) Incorrect scanner selected, check Setting Panel in WelleTix Application" + "\r\n\r\nClick OK to abort and try again", "Scanner Error: No Paper Loaded or Paper Jam", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            break;
+                        }
+
+                        SetImage(hDIB);
+                        EZTwain.WriteToFilename(hDIB, outdir + templateFile);          //Must have filename first the filepath + filename
+                        EZTwain.DIB_Free(hDIB);
+                        progressBar2.Value = 0;
+                        axShockwaveFlash1.Visible = false;   //Hide the video icon showing during tesseract
+                        panel2.Visible = true;               //Display image file user can open
+                        checkedListBox1.Visible = true;      //Display Italic words if any: user can open doc
+                        checkedListBox1.Items.Clear();
+                        backgroundWorker2.RunWorkerAsync();  //Execute backgroundWorker for both OCR and Italics
+                        label_bar2.Visible = true;
+                        _pleaseWaitDlg = new PleaseWaitDlg();
+                        _pleaseWaitDlg.ShowDialog();
+
+                        //OCR from scanner to avoid any SaveFileDialogm issues issues & out of memory & security                                             
+                        Tesseract OCRer = new Tesseract();
+                        //Added to initalise in learning mode
+                        Tesseract LearnMode = new Tesseract();
+                        LearnMode.Init(txtPathTess.Text, txtLang.Text, false); 
+                        OCRer.Init(txtPathTess.Text, txtLang.Text, false);
+                        
+                        //Capture images save from device or open for reopen after save: else mem crash a few pages for single doc processing
+                        openFileDialog1.FileName = templateFile;
+                        openFileDialog3.FileName = outdir;
+                        m_image = new Bitmap(openFileDialog3.FileName + openFileDialog1.FileName);
+                        m_image.SetResolution(96, 96);
+                        checkedListBox1.Items.Clear();             //should be hidden but work's around the hidden checklistbox issue 
+                        m_words = null;                            //Clear ocr no other is done
+                        winWordControl1.Visible = false;           //hide winword dox OCR comparsion
+                        PicBox.Visible = false;
+                        panel2.Visible = true;
+                        panel2.AutoScrollMinSize = m_image.Size;
+                        panel2.Refresh();
+
+                        //Add to show ocr on progress: works with api ocr in machine ocr
+                        OCRer.ProgressEvent += new Tesseract.ProgressHandler(txtocr_ProgressEvent);
+                        progressBar2.Value = 10;
+                        //Added for DoneOCR to work
+                        OCRer.OcrDone = new Tesseract.OcrDoneHandler(DoneOCR);
+
+                        //Learning Mode from Scanner
+                        List<Word> LmWords = LearnMode.DoOCR(m_image, Rectangle.Empty); //Shows OCR text in each image file as opened
+                        progressBar2.Value = 15;
+
+                        //Dump Output for Learning mode - For Italic Identification
+                        DumpResultLearn(LmWords);
+                        Thread.Sleep(1000);
+
+                        //Ocr operations
+                        LearnMode.ProgressEvent += new Tesseract.ProgressHandler(ocr_ProgressEvent);
+                        LearnMode.OcrDone = new Tesseract.OcrDoneHandler(Done);
+                        LearnMode.DoOCR(m_image, Rectangle.Empty);
+
+                        tmpCt += 1;
+                        _invalue++;
+                        _outvalue++;
+
+                        progressBar1.Value = 100;
+                    } while (EZTwain.State() >= 6);
+
+                    EZTwain.CloseSource();
+
+                }
+
+                // Throw error if any 
+                if (EZTwain.LastErrorCode() != 0)
+                {
+                    EZTwain.ReportLastError("Unable to scan.");
+                    Form1.CreateLogFiles pnglogsd = new Form1.CreateLogFiles();
+                    pnglogsd.ErrorLog(Application.StartupPath + @"\Logs\", "==>Action: Learn from Scanner. Forms Panel" + Environment.NewLine + "==>Event: Can't get scanned image" + Environment.NewLine + "==>Application Exception: Can't acquire image from scanner. Can't locate device; check cable and power. (-4536)");
+                    return;
+                }
+
+                progressBar1.Value = 0;                     
+                label_bar2.Visible = false;                 
+                progressBar2.Value = 0;                     
+                progressBar1.Value = 0;       
+
+                /////OCRin and OCRout
+                String scanned;
+                scanned = Scan2EZTwain.Properties.Settings.Default.SC_Int;
+                Int16 sc;
+                sc = Convert.ToInt16(scanned);
+
+                //From sttings to appln
+                Int16 aa;
+                aa = Convert.ToInt16(_invalue);
+                tot = sc + aa;
+                Scan2EZTwain.Properties.Settings.Default.SC_Int = Convert.ToString(tot);
+
+                Scan2EZTwain.Properties.Settings.Default.Save();
+
+
+                //Increment in for learning mode
+                String ocred;
+                ocred = Scan2EZTwain.Properties.Settings.Default.OC_Int;
+                ////From sttings to appln
+                Int16 cc;
+                cc = Convert.ToInt16(ocred);
+                Int16 dd;
+                dd = Convert.ToInt16(_outvalue);
+                Scan2EZTwain.Properties.Settings.Default.OC_Int = Convert.ToString(tot);
+
+                Scan2EZTwain.Properties.Settings.Default.Save();
+            }
+        }
+    }
+}
