@@ -12,7 +12,6 @@ namespace Scan2EZTwain
     using AxShockwaveFlashObjects;
     using Dosadi.EZTwain;
     using Microsoft.Win32;
-    using s2socr;
     using System;
     using System.Deployment.Application;
     using System.Drawing;

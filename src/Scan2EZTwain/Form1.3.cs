@@ -457,7 +457,7 @@ namespace Scan2EZTwain
                     sTextToEnter = sTextToEnter.Remove(x, 1);
                     MessageBox.Show("Your Job Name Contains illegal Characters. \r\n\r\nClick OK to try again", " Error in your Job Folder Name", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     //Try agai with a new template file name
-                    MyScanMultiDocs();
+                    MyScanSingleDocOCR();
                     return;
                 }
 
@@ -638,10 +638,273 @@ namespace Scan2EZTwain
                 cc = Convert.ToInt16(ocred);
                 Int16 dd;
                 dd = Convert.ToInt16(_outvalue);
-                Scan2EZTwain.Properties.Settings.Default.OC_Int = Convert.ToString(tot);
+                Scan2EZTwain.Properties.Settings.Default.OC_Int = Convert.ToString(cc + dd);
 
                 Scan2EZTwain.Properties.Settings.Default.Save();
             }
+        }
+
+        public void SetImage(IntPtr hdib)
+        {
+            if (m_hdib != IntPtr.Zero && m_hdib != hdib)
+                EZTwain.DIB_Free(m_hdib);
+            m_hdib = hdib;
+            PicBox.Image = EZTwain.DIB_ToImage(hdib);
+        }
+
+        public void webBrowser1_Load()
+        {
+            webBrowser1.Navigate(ads_url);
+        }
+
+        private void panel2_Paint(object sender, PaintEventArgs e)
+        {
+            if (m_image != null)
+                e.Graphics.DrawImage(m_image, panel2.AutoScrollPosition.X, panel2.AutoScrollPosition.Y, m_image.Width, m_image.Height);
+        }
+
+        public void MySizeModeRadioButtonsR1()
+        {
+            if (m_hdib != IntPtr.Zero)
+            {
+                //We already have an image dow fit it to panel
+                DisplayScrollBars();
+                SetScrollBarValues();
+                PicBox.SizeMode = PictureBoxSizeMode.CenterImage;
+                return;
+            }
+
+            OpenFileDialog openFile = new OpenFileDialog();
+            openFile.Filter = ImageFileFilter;
+            openFile.Title = "Select a Image File";
+            openFile.InitialDirectory = this.txtPath.Text;
+
+            if (openFile.ShowDialog() == DialogResult.OK)
+            {
+                axShockwaveFlash1.Visible = true;
+                checkedListBox1.Visible = false;
+                SetImage(Dosadi.EZTwain.EZTwain.LoadFromFilename(openFile.FileName));
+            }
+
+            Dosadi.EZTwain.EZTwain.ReportLastError("loading file");
+        }
+
+        private const string ImageFileFilter = "All File Formats (*.bmp;*.jpg;*.jpeg;*.gif;*.tif;*.tiff;*.png;*.pdf)|*.bmp;*.jpg;*.jpeg;*.gif;*.tif;*.tiff;*.png;*.pdf";
+
+        public void MyZoomIn()
+        {
+            MyZoom(1.25);
+        }
+
+        public void MyZoomOut()
+        {
+            MyZoom(0.8);
+        }
+
+        public void MyImageFit()
+        {
+            MyZoom(0);
+        }
+
+        // Shows the image scaled by factor from its present size, or fitted to the panel for 0
+        private void MyZoom(double factor)
+        {
+            Bitmap dib = EZTwain.DIB_ToImage(m_hdib);
+            if (dib == null || PicBox.Image == null)
+                return;
+            double scale = factor == 0 ? Math.Min((double)panel2.Width / dib.Width, (double)panel2.Height / dib.Height) : factor * PicBox.Image.Width / dib.Width;
+            PicBox.SizeMode = PictureBoxSizeMode.Normal;
+            PicBox.Image = new Bitmap(dib, Math.Max(1, (int)(dib.Width * scale)), Math.Max(1, (int)(dib.Height * scale)));
+            dib.Dispose();
+            DisplayScrollBars();
+            SetScrollBarValues();
+        }
+
+        public void MyCloseSliderFR()
+        {
+            _oSlideFormFR.Slide();
+        }
+
+        public void My_OCR_UI_Settings()
+        {
+            _ocr_ui_config = new OCR_UI_Config(this);
+            _ocr_ui_config.ShowDialog();
+        }
+
+        public void MyOpenOCRScan()
+        {
+            OpenFileDialog openFile = new OpenFileDialog();
+            openFile.Filter = ImageFileFilter;
+            openFile.Title = "Select a Image File";
+            openFile.InitialDirectory = txtPath.Text;
+
+            if (openFile.ShowDialog() == DialogResult.OK)
+            {
+                openFileDialog3.FileName = "";
+                openFileDialog1.FileName = openFile.FileName;
+                panel2.Visible = false;
+                checkedListBox1.Visible = false;
+                PicBox.Visible = true;
+                SetImage(EZTwain.LoadFromFilename(openFile.FileName));
+                EZTwain.ReportLastError("loading file");
+            }
+        }
+
+        // Learn from file: the chosen image is OCR'd on a thread and its words listed
+        public void Call_Thread_MyDoOCR()
+        {
+            OpenFileDialog openFile = new OpenFileDialog();
+            openFile.Filter = ImageFileFilter;
+            openFile.Title = "Select a Form to Learn";
+            openFile.InitialDirectory = txtPath.Text;
+            if (openFile.ShowDialog() != DialogResult.OK)
+                return;
+
+            openFileDialog3.FileName = "";
+            openFileDialog1.FileName = openFile.FileName;
+            SetImage(EZTwain.LoadFromFilename(openFile.FileName));
+            m_image = EZTwain.DIB_ToImage(m_hdib);
+            if (m_image == null)
+            {
+                EZTwain.ReportLastError("loading file");
+                return;
+            }
+            m_words = null;
+            checkedListBox1.Items.Clear();
+            PicBox.Visible = false;
+            panel2.Visible = true;
+            panel2.AutoScrollMinSize = m_image.Size;
+            panel2.Refresh();
+            label_bar2.Visible = true;
+
+            Bitmap page = new Bitmap(m_image);
+            Thread ocrThread = new Thread(delegate () { MyDoOCR(page); });
+            ocrThread.IsBackground = true;
+            ocrThread.Start();
+        }
+
+        private void MyDoOCR(Bitmap page)
+        {
+            Tesseract ocr = new Tesseract();
+            ocr.Init(txtPathTess.Text, txtLang.Text, false);
+            ocr.ProgressEvent += delegate (int percent) { Invoke(new SetPercent(ocr_ProgressEvent), percent); };
+            ocr.OcrDone = delegate (List<Word> result) { Invoke(new Tesseract.OcrDoneHandler(Done), result); };
+            ocr.DoOCR(page, Rectangle.Empty);
+            Invoke(new FillResult(delegate () { DumpResultLearn(m_words); }));
+        }
+
+        public void DumpResultLearn(List<Word> words)
+        {
+            checkedListBox1.Items.Clear();
+            foreach (Word word in words)
+                checkedListBox1.Items.Add(word.Text);
+            checkedListBox1.Visible = true;
+            btn_Generate_Index.Visible = true;
+        }
+
+        public void DoneOCR(List<Word> result)
+        {
+            Done(result);
+        }
+
+        public void Done(List<Word> result)
+        {
+            m_words = result;
+            ocr_ProgressEvent(100);
+        }
+
+        public void txtocr_ProgressEvent(int percent)
+        {
+            ocr_ProgressEvent(percent);
+        }
+
+        public void ocr_ProgressEvent(int percent)
+        {
+            progressBar2.Value = percent;
+            label_bar2.Text = "OCR Engine Processing....." + percent + "%" + "\r\n" + @"Filename: " + Path.GetFileNameWithoutExtension(openFileDialog1.FileName);
+        }
+
+        // Every feeder page into the job folder: an image each, one multipage PDF, the OCR text of each page beside it
+        public void MyScanMultiDocsOCR()
+        {
+            string sTextToEnter = "Create a Job Folder Name";
+            if (InputBox("New Scan & OCR Job Folder", "Your Home Folder is: " + txtPath.Text, ref sTextToEnter) != DialogResult.OK)
+                return;
+            if (sTextToEnter.IndexOfAny(new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|', ',' }) >= 0)
+            {
+                MessageBox.Show("Your Job Name Contains illegal Characters. \r\n\r\nClick OK to try again", " Error in your Job Folder Name", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MyScanMultiDocsOCR();
+                return;
+            }
+
+            string outdir = txtPath.Text + "\\" + sTextToEnter;
+            Directory.CreateDirectory(outdir);
+            string eDateTime = DateTime.Now.ToString("ss-dd-MM-yyyy");
+            int pages = 0;
+
+            EZTwain.SetHideUI(true);
+            EZTwain.SetFileAppendFlag(false);
+            EZTwain.SetJpegQuality(Convert.ToInt16(quality.Text));
+            EZTwain.SetAutoDeskew(Convert.ToInt16(deskew.Text));
+            if (EZTwain.OpenDefaultSource())
+            {
+                EZTwain.SelectFeeder(Convert.ToBoolean(feeder.Text));
+                EZTwain.SetPixelType(Convert.ToInt16(colour.Text));
+                EZTwain.SetResolution(Convert.ToInt16(resolution.Text));
+                EZTwain.SetBlankPageMode(Convert.ToInt16(skippages.Text));
+                EZTwain.SetXferCount(-1);
+                EZTwain.BeginMultipageFile(outdir + "\\" + sTextToEnter + "_" + eDateTime + ".pdf");
+
+                Tesseract ocr = new Tesseract();
+                ocr.Init(txtPathTess.Text, txtLang.Text, false);
+                ocr.ProgressEvent += new Tesseract.ProgressHandler(ocr_ProgressEvent);
+                label_bar2.Visible = true;
+                do
+                {
+                    IntPtr hDIB = EZTwain.Acquire(Handle);
+                    if (hDIB == IntPtr.Zero)
+                        break;
+                    pages++;
+                    string page = outdir + string.Format("\\{0}_{1}{2}_{3}", sTextToEnter, imagename.Text, pages, eDateTime);
+                    openFileDialog3.FileName = "";
+                    openFileDialog1.FileName = page + ".tif";
+                    SetImage(hDIB);
+                    EZTwain.WriteToFilename(hDIB, page + ".tif");
+                    EZTwain.DibWritePage(hDIB);
+
+                    StringBuilder text = new StringBuilder();
+                    foreach (Word word in ocr.DoOCR((Bitmap)PicBox.Image, Rectangle.Empty))
+                        text.Append(word.Text).Append(' ');
+                    File.WriteAllText(page + ".txt", text.ToString().Trim());
+                } while (EZTwain.State() >= TwainConstants.STATE_XFERREADY);
+
+                EZTwain.CloseSource();
+                EZTwain.EndMultipageFile();
+            }
+
+            if (EZTwain.LastErrorCode() != TwainConstants.TWRC_SUCCESS)
+            {
+                EZTwain.ReportLastError("Unable to scan.");
+                Form1.CreateLogFiles logs = new Form1.CreateLogFiles();
+                logs.ErrorLog(Application.StartupPath + @"\Logs\", "==>Action: OCR Forms" + Environment.NewLine + "==>Event: Unable to Scan" + Environment.NewLine + "==>Application Exception:Unable to acquire image from scanner. Paper not loaded or paper jam");
+                return;
+            }
+
+            Properties.Settings.Default.SC_Int = Convert.ToString(Convert.ToInt16(Properties.Settings.Default.SC_Int) + pages);
+            Properties.Settings.Default.OC_Int = Convert.ToString(Convert.ToInt16(Properties.Settings.Default.OC_Int) + pages);
+            Properties.Settings.Default.PC_Int = Convert.ToString(Convert.ToInt16(Properties.Settings.Default.PC_Int) + 1);
+            Properties.Settings.Default.Save();
+        }
+
+        // The checked words become the index of the current image, in a file beside it
+        public void MyGenIndex()
+        {
+            string image = openFileDialog3.FileName + openFileDialog1.FileName;
+            StringBuilder index = new StringBuilder();
+            foreach (object word in checkedListBox1.CheckedItems)
+                index.AppendLine(word.ToString());
+            File.WriteAllText(image + ".idx", index.ToString());
+            MessageBox.Show(checkedListBox1.CheckedItems.Count + " words indexed for " + Path.GetFileName(image), "Generate Index");
         }
     }
 }

@@ -12,11 +12,45 @@ using Dosadi.EZTwain;
 using System.Windows.Forms;
 using System.Threading;
 using System.Xml;
+using System.Collections.Generic;
+using tessnet2;
 namespace Scan2EZTwain
 {
     public partial class Form1 : Form
     {
         private static EventWaitHandle eztwain_sleep = new AutoResetEvent(false);
+
+        private const int WM_SIZING = 0x0214;
+        private const int CP_NOCLOSE_BUTTON = 0x200;
+        private const int THUMBNAIL_MIN_SIZE = 256;
+
+        private IntPtr m_hdib = IntPtr.Zero;
+        private Bitmap m_image;
+        private List<Word> m_words;
+        private double widthRatio;
+        private string ads_url = "http://www.docvendor.example/ads/ads.html";
+        private PleaseWaitDlg _pleaseWaitDlg;
+        private ScannerSlideForm _oSlideForm;
+        private ScannerSlideForm ScanPanel;
+        private OcrSlideForm _oSlideFormOCR;
+        private ImageSlideForm _oSlideFormDB;
+        private FORMS_Settings_Panel.MySlideForm _oSlideFormFR;
+        private My_Account _my_account;
+        private ABOUT_VERSION _about_version;
+        private INDEX_SEARCH _index_search;
+        private HiddenForm _google_docs_hidden;
+        private OCR_UI_Config _ocr_ui_config;
+
+        public Form1()
+        {
+            InitializeComponent();
+            widthRatio = (double)Width / Height;
+            _oSlideForm = ScanPanel = new ScannerSlideForm(this, 2F);
+            _oSlideFormDB = new ImageSlideForm(this, 2F);
+            _oSlideFormOCR = new OcrSlideForm(this, 2F);
+            _oSlideFormFR = new FORMS_Settings_Panel.MySlideForm(this, 2F);
+            ScanPanel.ValueFromParent = txtPath.Text;
+        }
 
         [STAThread]
         private static void Main()
@@ -693,7 +727,7 @@ namespace Scan2EZTwain
 
         // MY NEW WORKSPACE
 
-        private class userData
+        private partial class userData
         {
             int _value;
             string _name;

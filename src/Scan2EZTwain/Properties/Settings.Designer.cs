@@ -154,7 +154,7 @@ namespace Scan2EZTwain.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("UK English")]
+        [global::System.Configuration.DefaultSettingValueAttribute("eng")]
         public string Lang_Int {
             get {
                 return ((string)(this["Lang_Int"]));
