@@ -55,7 +55,12 @@ namespace Dosadi.EZTwain
         static Bitmap Get(IntPtr h) => dibs.TryGetValue(h, out var b) ? b : null;
 
         // The displayable copy of a DIB, or null for a handle that is not (or no longer) held.
-        public static Bitmap DIB_ToImage(IntPtr h) => Get(h) == null ? null : new Bitmap(Get(h));
+        public static Bitmap DIB_ToImage(IntPtr h)
+        {
+            Bitmap dib = Get(h), copy = dib == null ? null : new Bitmap(dib);
+            copy?.SetResolution(dib.HorizontalResolution, dib.VerticalResolution);
+            return copy;
+        }
 
         public static bool SelectImageSource(IntPtr hwnd)
         {
@@ -273,7 +278,7 @@ namespace Dosadi.EZTwain
         public static int DibWritePage(IntPtr h)
         {
             if (multipageFile == null || Get(h) == null) { lastError = TwainConstants.TWRC_FAILURE; return -1; }
-            multipage.Add(new Bitmap(Get(h)));
+            multipage.Add(DIB_ToImage(h));
             return 0;
         }
 

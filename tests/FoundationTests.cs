@@ -34,10 +34,8 @@ public class MenuTests
             Form1 form = Ui.Start();
             foreach (string entry in new[] { "Forms", "Scanner", "Image", "OCR" })
             {
-                var panel = Application.OpenForms.Cast<Form>().Where(f => f.Owner == form);
-                Ui.Menu(form, "axShockwaveFlash2", entry);
-                Form shown = null;
-                Ui.Pump(() => (shown = panel.FirstOrDefault(f => f.Visible)) != null && shown.Width == 213);
+                Form shown = Ui.Panel(form, entry);
+                Assert.True(shown.Left >= form.Right || shown.Right <= form.Left);
                 Assert.Equal("The Top Menu - " + entry + " menu was clicked", Ui.Get<Label>(form, "lb2_Result").Text);
                 Ui.Menu(form, "axShockwaveFlash2", entry);
                 Ui.Pump(() => !shown.Visible);

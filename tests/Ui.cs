@@ -18,6 +18,7 @@ static class Ui
     public static readonly List<string> Shown = new List<string>();
     public static string Dir => Application.StartupPath;
     static string Bin => AppDomain.CurrentDomain.BaseDirectory;
+    public static string Pages => Path.GetFullPath(Path.Combine(Bin, "..", "..", "..", "..", "stubs", "pages"));
 
     static Ui()
     {
@@ -75,7 +76,7 @@ static class Ui
         {
             if (!f.Visible || !f.Modal) continue;
             ticks[f] = ticks.TryGetValue(f, out int n) ? n + 1 : 1;
-            if (ticks[f] < 5) continue; // Mono's file dialog must finish its thumbnails first
+            if (ticks[f] < 10) continue; // Mono's file dialog must finish its thumbnails first
             int i = answers.FindIndex(a => a.Key == f.Text);
             if (f.GetType().Name == "MessageBoxForm")
                 Shown.Add(f.Text + ": " + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
@@ -115,6 +116,16 @@ static class Ui
 
     // Clicks an entry of one of the Flash menu bars of Form1
     public static void Menu(Form1 form, string bar, string entry) => Button(Get<Control>(form, bar), entry).PerformClick();
+
+    // Slides a panel out through the top menu, as a user would
+    public static Form Panel(Form1 form, string entry)
+    {
+        Menu(form, "axShockwaveFlash2", entry);
+        Form panel = null;
+        Pump(() => (panel = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Owner == form && f.Visible)) != null);
+        Wait(1000);
+        return panel;
+    }
 
     // Form1 started as Main starts it, with its home folder in a new folder
     public static Form1 Start(string home = null)

@@ -714,7 +714,7 @@ namespace Scan2EZTwain
                 return;
             double scale = factor == 0 ? Math.Min((double)panel2.Width / dib.Width, (double)panel2.Height / dib.Height) : factor * PicBox.Image.Width / dib.Width;
             PicBox.SizeMode = PictureBoxSizeMode.Normal;
-            PicBox.Image = new Bitmap(dib, Math.Max(1, (int)(dib.Width * scale)), Math.Max(1, (int)(dib.Height * scale)));
+            PicBox.Image = new Bitmap(dib, Math.Max(1, (int)Math.Round(dib.Width * scale)), Math.Max(1, (int)Math.Round(dib.Height * scale)));
             dib.Dispose();
             DisplayScrollBars();
             SetScrollBarValues();
