@@ -561,7 +561,7 @@ namespace Scan2EZTwain
                         //Capture images save from device or open for reopen after save: else mem crash a few pages for single doc processing
                         openFileDialog1.FileName = templateFile;
                         openFileDialog3.FileName = outdir;
-                        m_image = new Bitmap(openFileDialog3.FileName + openFileDialog1.FileName);
+                        m_image = new Bitmap(new FileStream(openFileDialog3.FileName + openFileDialog1.FileName, FileMode.Open, FileAccess.Read));
                         m_image.SetResolution(96, 96);
                         checkedListBox1.Items.Clear();             //should be hidden but work's around the hidden checklistbox issue 
                         m_words = null;                            //Clear ocr no other is done
