@@ -34,7 +34,7 @@ public class VendorSiteTests
     {
         Ui.Run(() =>
         {
-            Sql("UPDATE CubeCart_customer SET current_version = '', SC_Web = '0' WHERE email = 'user@docvendor.example'");
+            Sql("UPDATE CubeCart_customer SET current_version = '', SC_Web = '0', OC_Web = '0', PC_Web = '0', GC_Web = '0' WHERE email = 'user@docvendor.example'");
             Counts("3", "2", "1", "4");
             Form1 form = Ui.Start();
             Assert.Equal(typeof(Form1).Assembly.GetName().Version + ".o\t0\t0\t0\t0", Sql(Row + "'user@docvendor.example'"));

@@ -68,7 +68,8 @@ namespace Scan2EZTwain
             else
                 m_watcher.Created += new FileSystemEventHandler(Upload);
             m_watcher.EnableRaisingEvents = true;
-            Hide();
+            // Ends the dialog hidden, not disposed: the watching goes on
+            DialogResult = DialogResult.OK;
         }
 
         private void Upload(object sender, FileSystemEventArgs e)
