@@ -11,4 +11,5 @@ export MONO_IOMAP=all windir="$here/../run/windir" MONO_REGISTRY_PATH="$here/../
 export EZTWAIN_FEEDER=${EZTWAIN_FEEDER:-$here/pages}
 cd "$prog"
 if [ -n "$DISPLAY" ]; then exec mono Scan2EZTwain.exe; fi
-exec xvfb-run -a -s '-screen 0 1920x1200x24' mono Scan2EZTwain.exe
+# A window manager gives the window focus (Login needs Form.ActiveForm).
+exec xvfb-run -a -s '-screen 0 1920x1200x24' sh -c 'openbox & exec mono Scan2EZTwain.exe'

@@ -165,7 +165,7 @@ namespace Scan2EZTwain
             this.label1.Font = new Font("Verdana", 15.75F, FontStyle.Bold);
             this.label1.ForeColor = Color.Yellow;
             this.label1.Location = new Point(120, 20);
-            this.label1.Text = "Scan & OCR Settings";
+            this.label1.Text = "Scan && OCR Settings";
             this.home_text_box = AddRow("Home Folder:", new TextBox(), "home_text_box");
             this.tessdata_text_box = AddRow("Tessdata Folder:", new TextBox(), "tessdata_text_box");
             this.txtLang = AddChoices("OCR Language:", "txtLang", Languages);
