@@ -109,14 +109,7 @@ namespace Scan2EZTwain
 
         private T AddRow<T>(string label, T box) where T : Control
         {
-            Label caption = new Label();
-            caption.ForeColor = Color.White;
-            caption.Bounds = new Rectangle(10, m_row + 3, 170, 20);
-            caption.Text = label;
-            caption.TextAlign = ContentAlignment.MiddleRight;
-            box.Bounds = new Rectangle(188, m_row, 250, 23);
-            Controls.Add(caption);
-            Controls.Add(box);
+            DialogRow.Add(this, label, box, m_row);
             m_row += 30;
             return box;
         }

@@ -75,16 +75,8 @@ namespace Scan2EZTwain
 
         private TextBox AddRow(string label, int top)
         {
-            Label caption = new Label();
-            caption.ForeColor = Color.White;
-            caption.Bounds = new Rectangle(20, top + 3, 180, 20);
-            caption.Text = label;
-            caption.TextAlign = ContentAlignment.MiddleRight;
-            TextBox box = new TextBox();
-            box.Bounds = new Rectangle(208, top, 220, 23);
+            TextBox box = DialogRow.Add(this, label, new TextBox(), top);
             box.ReadOnly = true;
-            Controls.Add(caption);
-            Controls.Add(box);
             return box;
         }
 
