@@ -19,7 +19,6 @@ namespace Dosadi.EZTwain
     public static class TwainConstants
     {
         public const int TWPT_BW = 0;
-        public const int TWPT_GRAY = 1;
         public const int TWPT_RGB = 2;
         public const int TWRC_SUCCESS = 0;
         public const int TWRC_FAILURE = 1;

@@ -17,23 +17,17 @@ namespace Google.GData.Client
 
 namespace Google.GData.Documents
 {
-    public class DocumentEntry
-    {
-        public string Title;
-    }
-
     public class DocumentsService : Google.GData.Client.Service
     {
         public static string AccountFolder => Environment.GetEnvironmentVariable("GDOCS_ACCOUNT_DIR") ?? Path.Combine(Application.StartupPath, "GoogleDocs");
 
         public DocumentsService(string applicationName) : base(applicationName) { }
 
-        public DocumentEntry UploadDocument(string fileName, string documentName)
+        public void UploadDocument(string fileName, string documentName)
         {
             string folder = Path.Combine(AccountFolder, user ?? "");
             Directory.CreateDirectory(folder);
             File.Copy(fileName, Path.Combine(folder, documentName), true);
-            return new DocumentEntry { Title = documentName };
         }
     }
 }

@@ -15,7 +15,6 @@ namespace tessnet2
         public string Text;
         public double Confidence;
         public int Left, Top, Right, Bottom;
-        public override string ToString() => Text;
     }
 
     public class Tesseract
@@ -48,12 +47,10 @@ namespace tessnet2
             string args = "\"" + png + "\" stdout -l " + language
                 + (Directory.Exists(dataPath ?? "") && Directory.GetFiles(dataPath, language + ".traineddata").Length > 0 ? " --tessdata-dir \"" + dataPath + "\"" : "")
                 + (numeric ? " -c tessedit_char_whitelist=0123456789.-" : "") + " tsv";
-            var psi = new ProcessStartInfo("tesseract", args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            var psi = new ProcessStartInfo("tesseract", args) { UseShellExecute = false, RedirectStandardOutput = true };
             string tsv;
             using (Process p = Process.Start(psi))
             {
-                p.ErrorDataReceived += (s, e) => { };
-                p.BeginErrorReadLine();
                 tsv = p.StandardOutput.ReadToEnd();
                 p.WaitForExit();
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Scan2EZTwain;
 using Scan2EZTwain.Properties;
@@ -70,9 +71,9 @@ public class VendorSiteTests
             string text = File.ReadAllText(log);
             Assert.Contains("first error", text);
             Assert.Contains("second error", text);
-            Assert.Contains("-->CPU: " + File.ReadAllText("/proc/cpuinfo").Split('\n')[4].Split(':')[1].Trim(), text);
+            Assert.Contains("-->CPU: " + File.ReadLines("/proc/cpuinfo").First(l => l.StartsWith("model name")).Split(':')[1].Trim(), text);
             string uploaded = Path.Combine(Ui.Bin, "..", "..", "..", "..", "run", "ftp", Path.GetFileName(log));
-            Assert.Equal(text, File.ReadAllText(uploaded));
+            Ui.Pump(() => File.Exists(uploaded) && File.ReadAllText(uploaded) == text, 5000); // the server may still be writing it
             Assert.DoesNotContain(Ui.Shown, s => s.StartsWith("Error Log"));
         });
     }

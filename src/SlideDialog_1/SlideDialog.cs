@@ -21,8 +21,6 @@ namespace SlideDialog_1
 
         public SLIDE_DIRECTION SlideDirection { get; set; }
 
-        public SlideDialog() { }
-
         public SlideDialog(Form poOwner, float pfStep)
         {
             m_owner = poOwner;
