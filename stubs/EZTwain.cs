@@ -57,7 +57,8 @@ namespace Dosadi.EZTwain
         public static Bitmap DIB_ToImage(IntPtr h)
         {
             Bitmap dib = Get(h), copy = dib == null ? null : new Bitmap(dib);
-            copy?.SetResolution(dib.HorizontalResolution, dib.VerticalResolution);
+            if (copy != null && dib.HorizontalResolution > 0 && dib.VerticalResolution > 0)
+                copy.SetResolution(dib.HorizontalResolution, dib.VerticalResolution);
             return copy;
         }
 
@@ -214,7 +215,9 @@ namespace Dosadi.EZTwain
                 if (pages.Count == 0 || pages.Contains(null) || fmt == null) throw new ArgumentException(file);
                 if (fmt == ".pdf")
                 {
+                    // Content streams stay uncompressed: PDFsharp's Flate output under Mono lacks the zlib checksum
                     var doc = new PdfDocument();
+                    doc.Options.CompressContentStreams = false;
                     foreach (Bitmap b in pages)
                     {
                         var jpg = new MemoryStream();
@@ -285,6 +288,7 @@ namespace Dosadi.EZTwain
 
         public static int EndMultipageFile()
         {
+            if (multipageFile != null && multipage.Count == 0) File.Delete(multipageFile);
             int rc = multipageFile == null || multipage.Count == 0 ? -1 : Write(multipage, multipageFile);
             multipageFile = null;
             return rc;

@@ -9,16 +9,24 @@ namespace SendFileTo
 {
     public class MAPI
     {
+        const int MAPI_E_UNKNOWN_RECIPIENT = 14;
         readonly MailMessage message = new MailMessage { From = new MailAddress("scan2office@localhost") };
+        bool unresolved;
 
         public static string Outbox => Environment.GetEnvironmentVariable("MAPI_OUTBOX") ?? Path.Combine(Application.StartupPath, "Outbox");
 
-        public void AddRecipientTo(string address) { message.To.Add(address.Replace(';', ',')); }
+        // A recipient that cannot be resolved fails the send, as MAPI does.
+        public void AddRecipientTo(string address)
+        {
+            try { message.To.Add(address.Replace(';', ',')); }
+            catch (FormatException) { unresolved = true; }
+        }
 
         public void AddAttachment(string fileName) { message.Attachments.Add(new Attachment(new MemoryStream(File.ReadAllBytes(fileName)), Path.GetFileName(fileName))); }
 
         public int SendMailPopup(string subject, string body)
         {
+            if (unresolved) return MAPI_E_UNKNOWN_RECIPIENT;
             message.Subject = subject;
             message.Body = body;
             Directory.CreateDirectory(Outbox);

@@ -156,9 +156,13 @@ public class DialogTests
             Button send = Ui.Get<Button>(email, "btnSend");
             Ui.Get<TextBox>(email, "edtSubject").Text = "Scans";
             Assert.False(send.Enabled);
-            Ui.Get<TextBox>(email, "emailaddr_txt").Text = "office@docvendor.example";
+            Ui.Get<TextBox>(email, "emailaddr_txt").Text = "office";
             Assert.True(send.Enabled);
             Ui.Get<ListBox>(email, "att_name_ListBox2").Items.AddRange(new object[] { page, Ui.Pages + @"\gone.tif" });
+            send.PerformClick(); // an address the mail client cannot resolve: nothing is sent
+            Assert.Empty(Directory.GetFiles(outbox));
+            Assert.True(email.Visible);
+            Ui.Get<TextBox>(email, "emailaddr_txt").Text = "office@docvendor.example";
             send.PerformClick();
             Assert.Contains(Ui.Shown, s => s.Contains("Cannot attach the selected file: \\gone.tif."));
             string eml = File.ReadAllText(Directory.GetFiles(outbox, "*.eml").Single());

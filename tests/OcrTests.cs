@@ -97,12 +97,17 @@ public class OcrTests
             string home = Ui.NewFolder("home");
             Form1 form = Ui.Start(home);
             Ui.Type("New Scan & OCR Job Folder", "Batch");
-            Ui.Button(Ui.Panel(form, "OCR"), "OCR Forms").PerformClick();
+            Form ocr = Ui.Panel(form, "OCR");
+            Ui.Button(ocr, "OCR Forms").PerformClick();
             string job = Path.Combine(home, "Batch");
             Assert.Equal(2, Directory.GetFiles(job, "*.tif").Length);
             Assert.Contains("Sample Page 3", File.ReadAllText(Directory.GetFiles(job, "Batch_page2_*.txt").Single()));
             Assert.Equal(2, PdfSharp.Pdf.IO.PdfReader.Open(Directory.GetFiles(job, "*.pdf").Single(), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).PageCount);
             Assert.Equal(new[] { "2", "2", "1" }, new[] { Settings.Default.SC_Int, Settings.Default.OC_Int, Settings.Default.PC_Int });
+            // The feeder is empty now: no page, no PDF
+            Ui.Type("New Scan & OCR Job Folder", "Empty");
+            Ui.Button(ocr, "OCR Forms").PerformClick();
+            Assert.Empty(Directory.GetFiles(Path.Combine(home, "Empty")));
         });
     }
 
@@ -112,7 +117,7 @@ public class OcrTests
         Ui.Run(() =>
         {
             Form1 form = Ui.Start();
-            Ui.Choose("Select a Image File", Path.Combine(Ui.Pages, "page1.png"));
+            Ui.Choose("Select a Image File", ScanningTests.Jpeg());
             Ui.Button(Ui.Panel(form, "OCR"), "Open File").PerformClick();
             Assert.Equal(850, Ui.Get<PictureBox>(form, "PicBox").Image.Width);
             Assert.True(Ui.Get<PictureBox>(form, "PicBox").Visible);

@@ -24,6 +24,14 @@ public class ScanningTests
         return dir;
     }
 
+    // page1.png as a JPEG that stores no resolution, as Mono's encoder and ImageMagick's convert write it
+    public static string Jpeg()
+    {
+        string file = Path.Combine(Ui.NewFolder("jpeg"), "page1.jpg");
+        using (var page = new Bitmap(Path.Combine(Ui.Pages, "page1.png"))) page.Save(file, ImageFormat.Jpeg);
+        return file;
+    }
+
     static Image Shown(Form1 form) => Ui.Get<PictureBox>(form, "PicBox").Image;
 
     [Fact]
@@ -49,7 +57,7 @@ public class ScanningTests
             using (var bmp = new Bitmap(saved)) Assert.Equal(new Size(200, 300), bmp.Size);
             Ui.Button(form, "Acquire").PerformClick(); // the feeder is empty now: nothing changes
             Assert.Equal(new Size(200, 300), Shown(form).Size);
-            Ui.Choose("Open Image", Path.Combine(Ui.Pages, "page1.png"));
+            Ui.Choose("Open Image", Jpeg());
             Ui.Button(form, "Load").PerformClick();
             Assert.Equal(new Size(850, 1100), Shown(form).Size);
         });
