@@ -44,6 +44,7 @@ public class GoogleDocsTests
             Form1 form = Ui.Start(home);
             SignedIn(0, 3, 5);
             StartUploader(form);
+            StartUploader(form); // opened again: still one uploader
             Assert.Contains(Ui.Shown, s => s.Contains("You have 2 Google Uploads Remaining"));
             Drop(home, "notes.txt");
             Drop(home, "letter.rtf");

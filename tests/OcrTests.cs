@@ -47,6 +47,13 @@ public class OcrTests
             Assert.True(Ui.Get<Button>(form, "btn_Generate_Index").Visible);
             Assert.Equal("3", Settings.Default.SC_Int);
             Assert.Equal("6", Settings.Default.OC_Int);
+            Assert.True(Ui.Get<Control>(form, "axShockwaveFlash1").Visible);
+            // Another image opened: the learned words and Generate Index go
+            Ui.Menu(form, "axShockwaveFlash2", "Forms");
+            Ui.Pump(() => !panel.Visible);
+            Ui.Choose("Select a Image File", Path.Combine(Ui.Pages, "page2.png"));
+            Ui.Button(Ui.Panel(form, "OCR"), "Open File").PerformClick();
+            Assert.False(Ui.Get<Button>(form, "btn_Generate_Index").Visible);
         });
     }
 
@@ -73,14 +80,30 @@ public class OcrTests
             string image = Path.Combine(home, "form.png");
             File.Copy(Path.Combine(Ui.Pages, "page2.png"), image);
             Form1 form = Ui.Start(home);
+            Form panel = Ui.Panel(form, "Forms");
             Ui.Choose("Select a Form to Learn", image);
-            LearnFrom(Ui.Panel(form, "Forms"), "Learn From File");
+            LearnFrom(panel, "Learn From File");
             Ui.Pump(() => Listed(form).Length > 0);
             CheckedListBox words = Ui.Get<CheckedListBox>(form, "checkedListBox1");
             words.SetItemChecked(Array.IndexOf(Listed(form), "INVOICE"), true);
             words.SetItemChecked(Array.IndexOf(Listed(form), "Customer"), true);
             Ui.Get<Button>(form, "btn_Generate_Index").PerformClick();
             Assert.Equal(new[] { "INVOICE", "Customer" }, File.ReadAllLines(image + ".idx"));
+            // A file that fails to load leaves the learned image's name
+            string notes = Path.Combine(home, "notes.txt");
+            File.WriteAllText(notes, "notes");
+            Ui.Choose("Select a Form to Learn", notes);
+            Ui.Button(panel, "Learn Form").PerformClick();
+            Ui.Get<Button>(form, "btn_Generate_Index").PerformClick();
+            Assert.False(File.Exists(notes + ".idx"));
+            // OCR Forms shows its pages in place of the learned image, without its words
+            Feeder("page3.png");
+            Ui.Menu(form, "axShockwaveFlash2", "Forms");
+            Ui.Pump(() => !panel.Visible);
+            Ui.Type("New Scan & OCR Job Folder", "Batch");
+            Ui.Button(Ui.Panel(form, "OCR"), "OCR Forms").PerformClick();
+            Assert.True(Ui.Get<PictureBox>(form, "PicBox").Visible && !Ui.Get<Panel>(form, "panel2").Visible);
+            Assert.False(Ui.Get<Button>(form, "btn_Generate_Index").Visible);
             form.Close();
             Form1 again = Ui.Start();
             Assert.Equal("Learn From File", Ui.All(Ui.Panel(again, "Forms")).OfType<ComboBox>().Single().Text);

@@ -744,6 +744,7 @@ namespace Scan2EZTwain
                 openFileDialog1.FileName = openFile.FileName;
                 panel2.Visible = false;
                 checkedListBox1.Visible = false;
+                btn_Generate_Index.Visible = false;
                 PicBox.Visible = true;
                 SetImage(EZTwain.LoadFromFilename(openFile.FileName));
                 EZTwain.ReportLastError("loading file");
@@ -760,8 +761,6 @@ namespace Scan2EZTwain
             if (openFile.ShowDialog() != DialogResult.OK)
                 return;
 
-            openFileDialog3.FileName = "";
-            openFileDialog1.FileName = openFile.FileName;
             SetImage(EZTwain.LoadFromFilename(openFile.FileName));
             m_image = EZTwain.DIB_ToImage(m_hdib);
             if (m_image == null)
@@ -769,6 +768,8 @@ namespace Scan2EZTwain
                 EZTwain.ReportLastError("loading file");
                 return;
             }
+            openFileDialog3.FileName = "";
+            openFileDialog1.FileName = openFile.FileName;
             m_words = null;
             checkedListBox1.Items.Clear();
             PicBox.Visible = false;
@@ -800,6 +801,7 @@ namespace Scan2EZTwain
                 checkedListBox1.Items.Add(word.Text);
             checkedListBox1.Visible = true;
             btn_Generate_Index.Visible = true;
+            axShockwaveFlash1.Visible = true;
         }
 
         public void DoneOCR(List<Word> result)
@@ -868,6 +870,10 @@ namespace Scan2EZTwain
                     string page = outdir + string.Format("\\{0}_{1}{2}_{3}", sTextToEnter, imagename.Text, pages, eDateTime);
                     openFileDialog3.FileName = "";
                     openFileDialog1.FileName = page + ".tif";
+                    panel2.Visible = false;
+                    checkedListBox1.Visible = false;
+                    btn_Generate_Index.Visible = false;
+                    PicBox.Visible = true;
                     SetImage(hDIB);
                     EZTwain.WriteToFilename(hDIB, page + ".tif");
                     EZTwain.DibWritePage(hDIB);

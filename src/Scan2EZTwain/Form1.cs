@@ -714,6 +714,8 @@ namespace Scan2EZTwain
         // Open links from the embedded browser in the default browser
         private void webBrowser1_Navigating(object sender, WebBrowserNavigatingEventArgs e)
         {
+            if (e.Url == new Uri(ads_url))
+                return;
             e.Cancel = true;
             Process browser = new Process();
             browser.StartInfo.FileName = e.Url.ToString();

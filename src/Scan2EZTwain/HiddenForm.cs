@@ -14,7 +14,7 @@ namespace Scan2EZTwain
     public class HiddenForm : Form
     {
         Form1 mdiParent = null;
-        private FileSystemWatcher m_watcher;
+        private static FileSystemWatcher m_watcher;
         private DocumentsService m_service;
 
         private System.ComponentModel.IContainer components;

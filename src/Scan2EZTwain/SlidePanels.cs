@@ -18,7 +18,7 @@ namespace Scan2EZTwain
             m_parent = poOwner;
             BackColor = Color.Black;
             ClientSize = new Size(213, 445);
-            AddButton("Close Slider", delegate { Slide(); }).Location = new Point(62, 3);
+            AddButton("Close Slider", delegate { Slide(); }).Location = new Point(16, 3);
         }
 
         protected Button AddButton(string text, EventHandler click)
