@@ -272,9 +272,10 @@ namespace Dosadi.EZTwain
         {
             multipage.ForEach(b => b.Dispose());
             multipage.Clear();
+            // The file is written at the end, and only with a page
             multipageFile = file;
-            try { File.Create(file).Dispose(); lastError = 0; return 0; }
-            catch (Exception) { multipageFile = null; lastError = TwainConstants.TWRC_FAILURE; return -1; }
+            lastError = TwainConstants.TWRC_SUCCESS;
+            return 0;
         }
 
         public static int DibWritePage(IntPtr h)
@@ -288,7 +289,6 @@ namespace Dosadi.EZTwain
 
         public static int EndMultipageFile()
         {
-            if (multipageFile != null && multipage.Count == 0) File.Delete(multipageFile);
             int rc = multipageFile == null || multipage.Count == 0 ? -1 : Write(multipage, multipageFile);
             multipageFile = null;
             return rc;
