@@ -14,6 +14,7 @@ namespace Scan2EZTwain
     public class HiddenForm : Form
     {
         Form1 mdiParent = null;
+        // One watcher for every uploader form: Start and UnRegister act on the one that runs
         private static FileSystemWatcher m_watcher;
         private DocumentsService m_service;
 
