@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using System.Xml;
 
 namespace Scan2EZTwain
 {
@@ -56,13 +55,7 @@ namespace Scan2EZTwain
                 }
             }
 
-            string mUserid;
-            using (FileStream fs = new FileStream(Application.StartupPath + @"\safs_config.xml", FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-            {
-                XmlDocument xmlDoc = new XmlDocument();
-                xmlDoc.Load(fs);
-                mUserid = xmlDoc.GetElementsByTagName("config")[0].FirstChild.SelectSingleNode("email").InnerText;
-            }
+            string mUserid = My_Account.ConfigValue("safs_config.xml", "email");
             File.AppendAllText(Application.StartupPath + @"\Logs\Search_Log_" + mUserid + ".log",
                 DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString() + " ==> Search: " + word + " in " + home + ", " + results_list_box.Items.Count + " found\r\n");
         }

@@ -31,7 +31,7 @@ namespace Scan2EZTwain
         }
 
         // The text of node under the first child of config in the file beside the program
-        private static string ConfigValue(string file, string node)
+        internal static string ConfigValue(string file, string node)
         {
             using (FileStream fs = new FileStream(Application.StartupPath + @"\" + file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
