@@ -224,8 +224,9 @@ namespace Dosadi.EZTwain
                         b.Save(jpg, ImageFormat.Jpeg);
                         jpg.Position = 0;
                         PdfPage page = doc.AddPage();
-                        page.Width = XUnit.FromPoint(b.Width * 72.0 / b.HorizontalResolution);
-                        page.Height = XUnit.FromPoint(b.Height * 72.0 / b.VerticalResolution);
+                        // A file that stores no resolution counts as 96 dpi, as GDI+ on Windows reports it
+                        page.Width = XUnit.FromPoint(b.Width * 72.0 / (b.HorizontalResolution > 0 ? b.HorizontalResolution : 96));
+                        page.Height = XUnit.FromPoint(b.Height * 72.0 / (b.VerticalResolution > 0 ? b.VerticalResolution : 96));
                         using (XGraphics gfx = XGraphics.FromPdfPage(page))
                             gfx.DrawImage(XImage.FromStream(jpg), 0, 0, page.Width.Point, page.Height.Point);
                     }

@@ -60,6 +60,10 @@ public class ScanningTests
             Ui.Choose("Open Image", Jpeg());
             Ui.Button(form, "Load").PerformClick();
             Assert.Equal(new Size(850, 1100), Shown(form).Size);
+            string pdf = Path.Combine(Ui.NewFolder("pdf"), "page1.pdf");
+            Ui.Choose("Save Image", pdf);
+            Ui.Button(form, "Save").PerformClick();
+            Assert.Equal(1, PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).PageCount);
         });
     }
 
