@@ -51,6 +51,10 @@ public class MenuTests
             Form1 form = Ui.Start();
             Ui.Menu(form, "axShockwaveFlash3", "Scan2Office Store");
             Assert.Equal("The Advert Menu - Scan2Office Store advert was clicked", Ui.Get<Label>(form, "lb3_Result").Text);
+            // A link on the advert page to a local file is not followed
+            var link = new WebBrowserNavigatingEventArgs(new Uri("file:///etc/hostname"), "");
+            Ui.Call(form, "webBrowser1_Navigating", form, link);
+            Assert.True(link.Cancel);
             form.Close();
             Ui.Pump(() => form.IsDisposed);
             Assert.Contains(Ui.Shown, s => s.StartsWith("FormClosing Event: CloseReason = UserClosing"));

@@ -711,12 +711,14 @@ namespace Scan2EZTwain
             MyGenIndex();
         }
 
-        // Open links from the embedded browser in the default browser
+        // Open web links from the embedded browser in the default browser; other links are not followed
         private void webBrowser1_Navigating(object sender, WebBrowserNavigatingEventArgs e)
         {
             if (e.Url == new Uri(ads_url))
                 return;
             e.Cancel = true;
+            if (e.Url.Scheme != Uri.UriSchemeHttp && e.Url.Scheme != Uri.UriSchemeHttps)
+                return;
             Process browser = new Process();
             browser.StartInfo.FileName = e.Url.ToString();
             browser.Start();
