@@ -133,12 +133,14 @@ public class ScanningTests
     }
 
     [Fact]
-    public void RotateWithoutAnImageAsksForAFileAndLogsTheAction()
+    public void RotateWithoutAnImageAsksForAFileAndLogsAFailedLoad()
     {
         Ui.Run(() =>
         {
             Form1 form = Ui.Start();
-            Ui.When("Select a Image File", f => f.DialogResult = DialogResult.Cancel);
+            string notes = Path.Combine(Ui.NewFolder("notes"), "notes.txt");
+            File.WriteAllText(notes, "not an image");
+            Ui.Choose("Select a Image File", notes);
             Ui.Button(Ui.Panel(form, "Image"), "Left 90°").PerformClick();
             string log = File.ReadAllText(Path.Combine(Ui.Dir, "Logs", "Action_Log_user@docvendor.example.log"));
             Assert.Contains("==>Action: Rotate Left button from Image Panel", log);

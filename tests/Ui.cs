@@ -26,8 +26,6 @@ static class Ui
         // it gets the files the build puts beside the program.
         Directory.CreateDirectory(Path.Combine(Dir, "Logs"));
         Directory.CreateDirectory(Path.Combine(Dir, "Menus"));
-        // One test process runs the program many times; it leaves each vendor-site response open.
-        System.Net.ServicePointManager.DefaultConnectionLimit = 1000;
         foreach (string file in Directory.GetFiles(Path.Combine(Bin, "Menus")))
             File.Copy(file, Path.Combine(Dir, "Menus", Path.GetFileName(file)), true);
         var thread = new Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); });

@@ -236,6 +236,7 @@ namespace Scan2EZTwain
                 logParts[13] = Environment.Version.ToString();
                 logParts[14] = "\r\n==>Hardware:\r\n-->CPU: ";
                 logParts[15] = (string)registryKey.GetValue("ProcessorNameString");
+                registryKey.Close();
                 logParts[16] = "\r\n-->S2S Available RAM:";
                 // Records this process's working set in bytes.
                 logParts[17] = Environment.WorkingSet.ToString();

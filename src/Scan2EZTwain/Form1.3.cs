@@ -147,7 +147,9 @@ namespace Scan2EZTwain
         {
             progressBar1.Refresh();
             int num = (int)((((double)progressBar1.Value) / ((double)progressBar1.Maximum)) * 100);
-            progressBar1.CreateGraphics().DrawString(num.ToString() + "% Scanning", new System.Drawing.Font("Arial", (float)(8.25), System.Drawing.FontStyle.Regular), Brushes.White, new PointF(progressBar1.Width / 2 - 10, progressBar1.Height / 2 - 7));
+            using (Graphics g = progressBar1.CreateGraphics())
+            using (Font font = new System.Drawing.Font("Arial", (float)(8.25), System.Drawing.FontStyle.Regular))
+                g.DrawString(num.ToString() + "% Scanning", font, Brushes.White, new PointF(progressBar1.Width / 2 - 10, progressBar1.Height / 2 - 7));
 
             progressBar1.Value = 10;
             IntPtr hdib = Dosadi.EZTwain.EZTwain.Acquire(this.Handle);
@@ -206,6 +208,7 @@ namespace Scan2EZTwain
 
             DialogResult dialogResult = form.ShowDialog();
             Job_Name = textBox.Text;
+            form.Dispose();
             return dialogResult;
         }
 
@@ -335,7 +338,8 @@ namespace Scan2EZTwain
             //Log File exception errors
             String path = Application.StartupPath + "\\Logs";
             Form1.CreateLogFiles createlogs = new Form1.CreateLogFiles();
-            createlogs.ErrorLog(path + @"\", "==>Action: Rotate Left button from Image Panel" + "\r\n" + "==>Event: Can't load file" + "\r\n" + "==>Application Exception:Can't load file from the Image Panel");
+            if (EZTwain.LastErrorCode() != 0)
+                createlogs.ErrorLog(path + @"\", "==>Action: Rotate Left button from Image Panel" + "\r\n" + "==>Event: Can't load file" + "\r\n" + "==>Application Exception:Can't load file from the Image Panel");
         }
 
 
@@ -381,7 +385,8 @@ namespace Scan2EZTwain
             //Log File exception errors
             String path = Application.StartupPath + "\\Logs";
             Form1.CreateLogFiles createlogs = new Form1.CreateLogFiles();
-            createlogs.ErrorLog(path + @"\", "==>Action: Rotate Right button from Image Panel" + "\r\n" + "==>Event: Can't load file" + "\r\n" + "==>Application Exception:Can't load file from the Image Panel");
+            if (EZTwain.LastErrorCode() != 0)
+                createlogs.ErrorLog(path + @"\", "==>Action: Rotate Right button from Image Panel" + "\r\n" + "==>Event: Can't load file" + "\r\n" + "==>Application Exception:Can't load file from the Image Panel");
         }
 
         public void MyEnumDevs()
@@ -410,7 +415,7 @@ namespace Scan2EZTwain
 
         public void MyOpenAllImages()
         {
-            string path = "C:\\Documents and Settings\\user.DEV.000\\My Documents\\My Pictures\\Create a Job Folder Name_20\\";
+            string path = txtPath.Text + "\\";
 
             string names = "My Files: ";
 
@@ -485,8 +490,8 @@ namespace Scan2EZTwain
                 string deskews = deskew.Text;
                 string resol = resolution.Text;
                 string skips = skippages.Text;   //0, 1, 2, 3 blank page mode
-                string dups = duplex.Text;       //65535(true) OR 0 (false);
-                string feed = feeder.Text;       //65535(true) OR 0(false);
+                string dups = duplex.Text;       //true OR false
+                string feed = feeder.Text;       //true OR false
                 string eDateTime = System.DateTime.Now.ToString("ss-dd-MM-yyyy");
 
                 int qual = Convert.ToInt16(quali);
@@ -511,7 +516,7 @@ namespace Scan2EZTwain
                     backgroundWorker1.RunWorkerAsync();
                     label_bar2.Visible = false;
                     EZTwain.SelectFeeder(feedr);
-                    EZTwain.EnableDuplex(false);  
+                    EZTwain.EnableDuplex(dup);  
                     EZTwain.SetPixelType(colr);
                     EZTwain.SetResolution(resolu);
                     EZTwain.SetBlankPageMode(skp);
@@ -526,7 +531,7 @@ namespace Scan2EZTwain
                     do
                     {
                         // Save the document as a temporary TIF image 
-                        string templateFile = string.Format(@"\Template_" + sTextToEnter + "_" + imagenamer + "{0}_" + eDateTime + ".tif", tmpCt);
+                        string templateFile = string.Format(@"\Template_{0}_{1}{2}_{3}.tif", sTextToEnter, imagenamer, tmpCt, eDateTime);
                         IntPtr hDIB = EZTwain.Acquire(Handle);
                         if (hDIB == IntPtr.Zero)
                         {

@@ -251,7 +251,7 @@ namespace Scan2EZTwain
              http_cmnd.Method = "GET";
              http_cmnd.Timeout = 4000;
              http_cmnd.Credentials = new System.Net.NetworkCredential(username, password);
-             http_cmnd.GetResponse();
+             http_cmnd.GetResponse().Close();
             //The response is not needed - just a "hit"
             
             }
@@ -298,7 +298,7 @@ namespace Scan2EZTwain
                     http_cmnd.Method = "GET";
                     http_cmnd.Timeout = 4000;
                     http_cmnd.Credentials = new System.Net.NetworkCredential(username, password);
-                    http_cmnd.GetResponse();
+                    http_cmnd.GetResponse().Close();
                     //The response is not needed - just a "hit"
                 }
                 catch
@@ -377,11 +377,11 @@ namespace Scan2EZTwain
         }
         private void backgroundWorker3_DoWork(object sender, DoWorkEventArgs e)
         {
-            MyStart_Progress_Bar2();
+            Invoke(new MethodInvoker(MyStart_Progress_Bar2));
             for (int i = 25; i < 40; i++)
             {
 
-                backgroundWorker2.ReportProgress(i);
+                backgroundWorker3.ReportProgress(i);
                 System.Threading.Thread.Sleep(100);
             }
         }
@@ -757,6 +757,7 @@ namespace Scan2EZTwain
             
             g.DrawImage(PicBox.Image, new Rectangle(0, 0, PicBox.Right - vScrollBar1.Width, PicBox.Bottom - hScrollBar1.Height),
             new Rectangle(hScrollBar1.Value, vScrollBar1.Value, PicBox.Right - vScrollBar1.Width, PicBox.Bottom - hScrollBar1.Height), GraphicsUnit.Pixel); 
+            g.Dispose();
             PicBox.Update();
         }
         
