@@ -9,25 +9,15 @@
  */
 namespace Scan2EZTwain
 {
-    using AxShockwaveFlashObjects;
     using Dosadi.EZTwain;
     using Microsoft.Win32;
     using System;
-    using System.Deployment.Application;
-    using System.Drawing;
-    using System.Drawing.Imaging;
     using System.IO;
     using System.Net;
-    using System.Net.Mail;
-    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using System.Runtime.Remoting;
     using System.Text;
-    using System.Threading;
-    using System.Timers;
     using System.Windows.Forms;
     using System.Xml;
-    using Timer = System.Timers.Timer;
 
     public partial class Form1 : Form
     {
@@ -136,25 +126,14 @@ namespace Scan2EZTwain
             {
                 // Captured once here, so every ErrorLog call on this instance stamps the time the
                 // object was created, not the time of the error.
-                this.sLogFormat = DateTime.Now.ToShortDateString().ToString() + " " + DateTime.Now.ToLongTimeString().ToString() + " ==> ";
+                this.sLogFormat = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString() + " ==> ";
                 this.sErrorTime = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString();
                 this.sApp_Name = Properties.Settings.Default.Prod_Name;
                 Version version = new Version(Application.ProductVersion);
-                Version buildVersion = new Version(Application.ProductVersion);
-                this.sApp_Info = string.Concat(new object[]
-                {
-                    version.Major.ToString(),
-                    ".",
-                    version.Minor.ToString(),
-                    " R:",
-                    buildVersion.Revision.ToString(),
-                    " - B:",
-                    buildVersion.Build.ToString()
-                });
+                this.sApp_Info = version.Major + "." + version.Minor + " R:" + version.Revision + " - B:" + version.Build;
                 this.sTWAIN_Info = Properties.Settings.Default.Twain_Info;
                 this.sOCR_Info = Properties.Settings.Default.OCR_Info;
-                string startupPath = Application.StartupPath;
-                string configPath = startupPath + "\\safs_config.xml";
+                string configPath = Application.StartupPath + "\\safs_config.xml";
                 // ReadWrite sharing lets the config be read while another process has it open for
                 // writing. The file must exist in the startup folder and contain a config element
                 // whose first child has an email node, otherwise this constructor throws and no
@@ -162,10 +141,10 @@ namespace Scan2EZTwain
                 FileStream stream = new FileStream(configPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 XmlDocument xmlDocument = new XmlDocument();
                 xmlDocument.Load(stream);
-                XmlNodeList elementsByTagName = xmlDocument.GetElementsByTagName("config");
+                XmlNodeList nodeList = xmlDocument.GetElementsByTagName("config");
                 // The email becomes part of the log file name, so each customer address gets its
                 // own log file locally and under the same name on the server.
-                this.sCust_Email = elementsByTagName[0].FirstChild.SelectSingleNode("email").InnerText;
+                this.sCust_Email = nodeList[0].FirstChild.SelectSingleNode("email").InnerText;
                 stream.Close();
                 stream.Dispose();
                 this.sScanPath = Properties.Settings.Default.ScanPath;
@@ -189,11 +168,11 @@ namespace Scan2EZTwain
                 if (EZTwain.GetSourceList())
                 {
                     // Gives the native call room to write a name before each call.
-                    stringBuilder.EnsureCapacity(THUMBNAIL_MIN_SIZE);
+                    stringBuilder.EnsureCapacity(SOURCE_NAME_SIZE);
                     while (EZTwain.GetNextSourceName(stringBuilder))
                     {
                         scannerName = stringBuilder.ToString();
-                        stringBuilder.EnsureCapacity(THUMBNAIL_MIN_SIZE);
+                        stringBuilder.EnsureCapacity(SOURCE_NAME_SIZE);
                     }
                 }
                 else
@@ -201,12 +180,10 @@ namespace Scan2EZTwain
                     // Without a source list, the log records this text in place of a scanner name.
                     scannerName = "No TWAIN devices found";
                 }
-                OperatingSystem oSVersion = Environment.OSVersion;
-                Version version = oSVersion.Version;
-                RegistryKey registryKey = Registry.LocalMachine;
+                Version version = Environment.OSVersion.Version;
                 // Opens the first CPU's description key read-only, so its brand string can be read
                 // below.
-                registryKey = registryKey.OpenSubKey("HARDWARE\\DESCRIPTION\\System\\CentralProcessor\\0");
+                RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("HARDWARE\\DESCRIPTION\\System\\CentralProcessor\\0");
                 // The Logs folder under the startup folder must already exist, because FileStream
                 // does not create folders.
                 string logPath = Application.StartupPath + "\\Logs\\Action_Log_" + this.sCust_Email + ".log";
@@ -214,8 +191,7 @@ namespace Scan2EZTwain
                 // each error. FileShare.None makes any other open of this file fail until the
                 // writer is closed.
                 FileStream stream = new FileStream(logPath, FileMode.Append, FileAccess.Write, FileShare.None);
-                StreamWriter streamWriter = new StreamWriter(stream);
-                StreamWriter logWriter = streamWriter;
+                StreamWriter logWriter = new StreamWriter(stream);
                 // The entry is built as 57 alternating label and value strings and written in one
                 // Write call. When adding a field, keep the indexes contiguous and grow the array
                 // with them; an unfilled slot is concatenated as empty text.
@@ -280,10 +256,10 @@ namespace Scan2EZTwain
                 logParts[55] = sErrMsg;
                 logParts[56] = "\r\n";
                 logWriter.Write(string.Concat(logParts));
-                streamWriter.Flush();
+                logWriter.Flush();
                 // Closing the writer also closes the underlying stream, which releases the
                 // exclusive lock before the same file is reopened for upload below.
-                streamWriter.Close();
+                logWriter.Close();
                 // Any failure in the upload lands in the catch and shows the same warning. By then
                 // the local log entry is already written.
                 try
@@ -294,10 +270,9 @@ namespace Scan2EZTwain
                     // Rebuilds the path ErrorLog just wrote, so the upload always sends the file
                     // for this customer email.
                     string fileName = Application.StartupPath + "\\Logs\\Action_Log_" + this.sCust_Email + ".log";
-                    string requestUriString = "./";
                     // The target URI is the host followed by "./", "/" and the bare file name, so
                     // the server copy carries the local file's name.
-                    FtpWebRequest ftpWebRequest = (FtpWebRequest)WebRequest.Create(ftpHost + requestUriString + "/" + Path.GetFileName(fileName));
+                    FtpWebRequest ftpWebRequest = (FtpWebRequest)WebRequest.Create(ftpHost + "./" + "/" + Path.GetFileName(fileName));
                     // STOR sends the whole local file, which holds every appended entry, so each
                     // call resends the full log history.
                     ftpWebRequest.Method = "STOR";

@@ -1,18 +1,12 @@
 using System;
 using System.IO;
 using System.Drawing;
-using System.Runtime.InteropServices;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using System.Threading;
 using Dosadi.EZTwain;
-using Google.GData.Client;
-using Google.GData.Documents;
-using Scan2EZTwain;
 using tessnet2;
-using Microsoft.Win32;
-using System.Deployment.Application;
 
 namespace Scan2EZTwain
 {
@@ -29,8 +23,6 @@ namespace Scan2EZTwain
                 return;
             }
 
-            string filename = "";
-            string initialDir = this.txtPath.Text;
 
             OpenFileDialog openFile = new OpenFileDialog();
             {
@@ -52,8 +44,7 @@ namespace Scan2EZTwain
             {
                 axShockwaveFlash1.Visible = true;
                 checkedListBox1.Visible = false;
-                filename = openFile.FileName;
-                IntPtr hdib = Dosadi.EZTwain.EZTwain.LoadFromFilename(filename);
+                IntPtr hdib = Dosadi.EZTwain.EZTwain.LoadFromFilename(openFile.FileName);
                 SetImage(hdib);
             }
 
@@ -71,8 +62,6 @@ namespace Scan2EZTwain
                 return;
             }
 
-            string filename = "";
-            string initialDir = this.txtPath.Text;
 
             OpenFileDialog openFile = new OpenFileDialog();
             {
@@ -94,8 +83,7 @@ namespace Scan2EZTwain
             {
                 axShockwaveFlash1.Visible = true;
                 checkedListBox1.Visible = false;
-                filename = openFile.FileName;
-                IntPtr hdib = Dosadi.EZTwain.EZTwain.LoadFromFilename(filename);
+                IntPtr hdib = Dosadi.EZTwain.EZTwain.LoadFromFilename(openFile.FileName);
                 SetImage(hdib);
             }
 
@@ -112,8 +100,6 @@ namespace Scan2EZTwain
                 return;
             }
 
-            string filename = "";
-            string initialDir = this.txtPath.Text;
 
             OpenFileDialog openFile = new OpenFileDialog();
             {
@@ -135,8 +121,7 @@ namespace Scan2EZTwain
             {
                 axShockwaveFlash1.Visible = true;
                 checkedListBox1.Visible = false;
-                filename = openFile.FileName;
-                IntPtr hdib = Dosadi.EZTwain.EZTwain.LoadFromFilename(filename);
+                IntPtr hdib = Dosadi.EZTwain.EZTwain.LoadFromFilename(openFile.FileName);
                 SetImage(hdib);
             }
 
@@ -146,10 +131,10 @@ namespace Scan2EZTwain
         public void MyAcquireScan()
         {
             progressBar1.Refresh();
-            int num = (int)((((double)progressBar1.Value) / ((double)progressBar1.Maximum)) * 100);
+            int percent = (int)((double)progressBar1.Value / progressBar1.Maximum * 100);
             using (Graphics g = progressBar1.CreateGraphics())
-            using (Font font = new System.Drawing.Font("Arial", (float)(8.25), System.Drawing.FontStyle.Regular))
-                g.DrawString(num.ToString() + "% Scanning", font, Brushes.White, new PointF(progressBar1.Width / 2 - 10, progressBar1.Height / 2 - 7));
+            using (Font font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular))
+                g.DrawString(percent + "% Scanning", font, Brushes.White, new PointF(progressBar1.Width / 2 - 10, progressBar1.Height / 2 - 7));
 
             progressBar1.Value = 10;
             IntPtr hdib = Dosadi.EZTwain.EZTwain.Acquire(this.Handle);
@@ -238,7 +223,6 @@ namespace Scan2EZTwain
 
                     // Make outdir string the Home folder Job_Name 
                     string outdir = txtPath.Text + "\\" + Job_Name;
-                    string fileName = openFileDialog1.FileName;
 
                     //Create Job Folder in specified Home folder
                     System.IO.Directory.CreateDirectory(outdir);
@@ -262,16 +246,13 @@ namespace Scan2EZTwain
 
                     if (fileDlg.ShowDialog() == DialogResult.OK)
                     {
-                        fileName = fileDlg.FileName;
-                        EZTwain.WriteToFilename(m_hdib, fileName);
+                        EZTwain.WriteToFilename(m_hdib, fileDlg.FileName);
                         return;
                     }
                 }
             }
             //Create Job Folder without job folder name
 
-            string filename = "";
-            string initDir = txtPath.Text;
             SaveFileDialog fileDlg1 = new SaveFileDialog();
             fileDlg1.Filter =
                 "All File Formats (*.bmp;*.jpg;*.jpeg;*.gif;*.tif;*.tiff;*.png;*.pdf;*.dcx)" +
@@ -285,12 +266,11 @@ namespace Scan2EZTwain
                 "PNG Files (*.png)|*.png|" +
                 "DCX Files (*.dcx)|*.dcx";
             fileDlg1.Title = "Save Image File as";
-            fileDlg1.InitialDirectory = initDir;
+            fileDlg1.InitialDirectory = txtPath.Text;
 
             if (fileDlg1.ShowDialog() == DialogResult.OK)
             {
-                filename = fileDlg1.FileName;
-                EZTwain.WriteToFilename(m_hdib, filename);
+                EZTwain.WriteToFilename(m_hdib, fileDlg1.FileName);
                 return;
             }
         }
@@ -305,8 +285,6 @@ namespace Scan2EZTwain
                 return;
             }
 
-            string filename = "";
-            string initialDir = txtPath.Text;
 
             OpenFileDialog openFile = new OpenFileDialog();
             {
@@ -328,8 +306,7 @@ namespace Scan2EZTwain
             {
                 axShockwaveFlash1.Visible = true;
                 checkedListBox1.Visible = false;
-                filename = openFile.FileName;
-                IntPtr hdib = Dosadi.EZTwain.EZTwain.LoadFromFilename(filename);
+                IntPtr hdib = Dosadi.EZTwain.EZTwain.LoadFromFilename(openFile.FileName);
                 SetImage(hdib);
             }
 
@@ -338,7 +315,7 @@ namespace Scan2EZTwain
             //Log File exception errors
             String path = Application.StartupPath + "\\Logs";
             Form1.CreateLogFiles createlogs = new Form1.CreateLogFiles();
-            if (EZTwain.LastErrorCode() != 0)
+            if (EZTwain.LastErrorCode() != TwainConstants.TWRC_SUCCESS)
                 createlogs.ErrorLog(path + @"\", "==>Action: Rotate Left button from Image Panel" + "\r\n" + "==>Event: Can't load file" + "\r\n" + "==>Application Exception:Can't load file from the Image Panel");
         }
 
@@ -353,8 +330,6 @@ namespace Scan2EZTwain
                 return;
             }
 
-            string filename = "";
-            string initialDir = this.txtPath.Text;
 
             OpenFileDialog openFile = new OpenFileDialog();
             {
@@ -376,8 +351,7 @@ namespace Scan2EZTwain
             {
                 axShockwaveFlash1.Visible = true;
                 checkedListBox1.Visible = false;
-                filename = openFile.FileName;
-                IntPtr hdib = Dosadi.EZTwain.EZTwain.LoadFromFilename(filename);
+                IntPtr hdib = Dosadi.EZTwain.EZTwain.LoadFromFilename(openFile.FileName);
                 SetImage(hdib);
             }
             Dosadi.EZTwain.EZTwain.ReportLastError("loading file");
@@ -385,7 +359,7 @@ namespace Scan2EZTwain
             //Log File exception errors
             String path = Application.StartupPath + "\\Logs";
             Form1.CreateLogFiles createlogs = new Form1.CreateLogFiles();
-            if (EZTwain.LastErrorCode() != 0)
+            if (EZTwain.LastErrorCode() != TwainConstants.TWRC_SUCCESS)
                 createlogs.ErrorLog(path + @"\", "==>Action: Rotate Right button from Image Panel" + "\r\n" + "==>Event: Can't load file" + "\r\n" + "==>Application Exception:Can't load file from the Image Panel");
         }
 
@@ -397,13 +371,12 @@ namespace Scan2EZTwain
             {
                 // Ensure the StringBuilder has enough capacity.
 
-                sb.EnsureCapacity(THUMBNAIL_MIN_SIZE);
+                sb.EnsureCapacity(SOURCE_NAME_SIZE);
 
                 while (EZTwain.GetNextSourceName(sb))
                 {
-                    string sTmp = sb.ToString();
-                    MessageBox.Show(sTmp);
-                    sb.EnsureCapacity(THUMBNAIL_MIN_SIZE);
+                    MessageBox.Show(sb.ToString());
+                    sb.EnsureCapacity(SOURCE_NAME_SIZE);
                 }
             }
             else
@@ -434,9 +407,9 @@ namespace Scan2EZTwain
                 }
 
             }
-            catch (Exception xx)
+            catch (Exception ex)
             {
-                MessageBox.Show("Error reading file: " + xx.Message);
+                MessageBox.Show("Error reading file: " + ex.Message);
 
             }
 
@@ -448,18 +421,18 @@ namespace Scan2EZTwain
             checkedListBox1.Items.Clear();
 
             // Form prmpt for Job Folder Name
-            string sTextToEnter = "Create a Job Folder Name";
-            if (InputBox("New Scan & OCR Job Folder", "Your Home Folder is: " + txtPath.Text, ref sTextToEnter) == DialogResult.OK)
+            string Job_Name = "Create a Job Folder Name";
+            if (InputBox("New Scan & OCR Job Folder", "Your Home Folder is: " + txtPath.Text, ref Job_Name) == DialogResult.OK)
             {
                 //pattern for block characters filename
                 char[] IllegalChars = new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|', ',' };
                 int x;
 
                 //replace each block character found in the method parameter
-                while ((x = sTextToEnter.IndexOfAny(IllegalChars)) >= 0)
+                while ((x = Job_Name.IndexOfAny(IllegalChars)) >= 0)
                 {
                     //replace one block character occurence
-                    sTextToEnter = sTextToEnter.Remove(x, 1);
+                    Job_Name = Job_Name.Remove(x, 1);
                     MessageBox.Show("Your Job Name Contains illegal Characters. \r\n\r\nClick OK to try again", " Error in your Job Folder Name", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     //Try agai with a new template file name
                     MyScanSingleDocOCR();
@@ -467,7 +440,7 @@ namespace Scan2EZTwain
                 }
 
                 // Make outdir string the Home folder Job_Name
-                string outdir = txtPath.Text + "\\" + sTextToEnter;
+                string outdir = txtPath.Text + "\\" + Job_Name;
 
                 //Create Job Folder in specified Home folder
                 System.IO.Directory.CreateDirectory(outdir);
@@ -481,29 +454,17 @@ namespace Scan2EZTwain
                 PicBox.Visible = true;
                 progressBar1.Value = 0;
 
-                int tot;
-                int _invalue = 0;
-                int _outvalue = 0;
-                string colours = colour.Text; //quality, colour, imagename, deskew, duplex, feeder
-                string quali = quality.Text;
-                string imagenames = imagename.Text;
-                string deskews = deskew.Text;
-                string resol = resolution.Text;
-                string skips = skippages.Text;   //0, 1, 2, 3 blank page mode
-                string dups = duplex.Text;       //true OR false
-                string feed = feeder.Text;       //true OR false
+                int scannedPages = 0;
+                int ocredPages = 0;
                 string eDateTime = System.DateTime.Now.ToString("ss-dd-MM-yyyy");
 
-                int qual = Convert.ToInt16(quali);
-                int colr = Convert.ToInt16(colours);
-                string imagenamer = imagenames;
-                int deskw = Convert.ToInt16(deskews);
-                int resolu = Convert.ToInt16(resol);
-                int skp = Convert.ToInt16(skips);
-                bool dup = Convert.ToBoolean(dups);
-                bool feedr = Convert.ToBoolean(feed);
-                string outdid = eDateTime;
-                string homedir = txtPath.Text;
+                int qual = Convert.ToInt16(quality.Text);
+                int colr = Convert.ToInt16(colour.Text);
+                int deskw = Convert.ToInt16(deskew.Text);
+                int resolu = Convert.ToInt16(resolution.Text);
+                int skp = Convert.ToInt16(skippages.Text);   //0, 1, 2, 3 blank page mode
+                bool dup = Convert.ToBoolean(duplex.Text);   //true OR false
+                bool feedr = Convert.ToBoolean(feeder.Text); //true OR false
 
                 EZTwain.LogFile(0); 
                 EZTwain.SetHideUI(true);
@@ -531,14 +492,14 @@ namespace Scan2EZTwain
                     do
                     {
                         // Save the document as a temporary TIF image 
-                        string templateFile = string.Format(@"\Template_{0}_{1}{2}_{3}.tif", sTextToEnter, imagenamer, tmpCt, eDateTime);
+                        string templateFile = string.Format(@"\Template_{0}_{1}{2}_{3}.tif", Job_Name, imagename.Text, tmpCt, eDateTime);
                         IntPtr hDIB = EZTwain.Acquire(Handle);
                         if (hDIB == IntPtr.Zero)
                         {
                             SetImage(hDIB);
                             //Log File
-                            Form1.CreateLogFiles pnglogsd = new Form1.CreateLogFiles();
-                            pnglogsd.ErrorLog(Application.StartupPath + @"\Logs\", "==>Action: Learning mode from Forms Panel" + Environment.NewLine + "==>Event: Unable to Scan" + Environment.NewLine + "==>Application Exception:Unable to acquire image from scanner. Paper not loaded or paper jam");
+                            Form1.CreateLogFiles createlogs = new Form1.CreateLogFiles();
+                            createlogs.ErrorLog(Application.StartupPath + @"\Logs\", "==>Action: Learning mode from Forms Panel" + Environment.NewLine + "==>Event: Unable to Scan" + Environment.NewLine + "==>Application Exception:Unable to acquire image from scanner. Paper not loaded or paper jam");
                             MessageBox.Show("Document could not be scanned.\r\n\r\nPossible causes:\r\n\r\n(1) Paper not loaded in scanner\r\n\r\n(2) Paper Jam\r\n\r\n(3) Incorrect scanner selected, check Setting Panel in WelleTix Application" + "\r\n\r\nClick OK to abort and try again", "Scanner Error: No Paper Loaded or Paper Jam", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             break;
                         }
@@ -596,22 +557,22 @@ namespace Scan2EZTwain
                         LearnMode.DoOCR(m_image, Rectangle.Empty);
 
                         tmpCt += 1;
-                        _invalue++;
-                        _outvalue++;
+                        scannedPages++;
+                        ocredPages++;
 
                         progressBar1.Value = 100;
-                    } while (EZTwain.State() >= 6);
+                    } while (EZTwain.State() >= TwainConstants.STATE_XFERREADY);
 
                     EZTwain.CloseSource();
 
                 }
 
                 // Throw error if any 
-                if (EZTwain.LastErrorCode() != 0)
+                if (EZTwain.LastErrorCode() != TwainConstants.TWRC_SUCCESS)
                 {
                     EZTwain.ReportLastError("Unable to scan.");
-                    Form1.CreateLogFiles pnglogsd = new Form1.CreateLogFiles();
-                    pnglogsd.ErrorLog(Application.StartupPath + @"\Logs\", "==>Action: Learn from Scanner. Forms Panel" + Environment.NewLine + "==>Event: Can't get scanned image" + Environment.NewLine + "==>Application Exception: Can't acquire image from scanner. Can't locate device; check cable and power. (-4536)");
+                    Form1.CreateLogFiles createlogs = new Form1.CreateLogFiles();
+                    createlogs.ErrorLog(Application.StartupPath + @"\Logs\", "==>Action: Learn from Scanner. Forms Panel" + Environment.NewLine + "==>Event: Can't get scanned image" + Environment.NewLine + "==>Application Exception: Can't acquire image from scanner. Can't locate device; check cable and power. (-4536)");
                     return;
                 }
 
@@ -621,29 +582,13 @@ namespace Scan2EZTwain
                 progressBar1.Value = 0;       
 
                 /////OCRin and OCRout
-                String scanned;
-                scanned = Scan2EZTwain.Properties.Settings.Default.SC_Int;
-                Int16 sc;
-                sc = Convert.ToInt16(scanned);
-
-                //From sttings to appln
-                Int16 aa;
-                aa = Convert.ToInt16(_invalue);
-                tot = sc + aa;
-                Scan2EZTwain.Properties.Settings.Default.SC_Int = Convert.ToString(tot);
+                Scan2EZTwain.Properties.Settings.Default.SC_Int = Convert.ToString(Convert.ToInt16(Scan2EZTwain.Properties.Settings.Default.SC_Int) + scannedPages);
 
                 Scan2EZTwain.Properties.Settings.Default.Save();
 
 
                 //Increment in for learning mode
-                String ocred;
-                ocred = Scan2EZTwain.Properties.Settings.Default.OC_Int;
-                ////From sttings to appln
-                Int16 cc;
-                cc = Convert.ToInt16(ocred);
-                Int16 dd;
-                dd = Convert.ToInt16(_outvalue);
-                Scan2EZTwain.Properties.Settings.Default.OC_Int = Convert.ToString(cc + dd);
+                Scan2EZTwain.Properties.Settings.Default.OC_Int = Convert.ToString(Convert.ToInt16(Scan2EZTwain.Properties.Settings.Default.OC_Int) + ocredPages);
 
                 Scan2EZTwain.Properties.Settings.Default.Save();
             }
@@ -834,17 +779,17 @@ namespace Scan2EZTwain
         // Every feeder page into the job folder: an image each, one multipage PDF, the OCR text of each page beside it
         public void MyScanMultiDocsOCR()
         {
-            string sTextToEnter = "Create a Job Folder Name";
-            if (InputBox("New Scan & OCR Job Folder", "Your Home Folder is: " + txtPath.Text, ref sTextToEnter) != DialogResult.OK)
+            string Job_Name = "Create a Job Folder Name";
+            if (InputBox("New Scan & OCR Job Folder", "Your Home Folder is: " + txtPath.Text, ref Job_Name) != DialogResult.OK)
                 return;
-            if (sTextToEnter.IndexOfAny(new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|', ',' }) >= 0)
+            if (Job_Name.IndexOfAny(new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|', ',' }) >= 0)
             {
                 MessageBox.Show("Your Job Name Contains illegal Characters. \r\n\r\nClick OK to try again", " Error in your Job Folder Name", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 MyScanMultiDocsOCR();
                 return;
             }
 
-            string outdir = txtPath.Text + "\\" + sTextToEnter;
+            string outdir = txtPath.Text + "\\" + Job_Name;
             Directory.CreateDirectory(outdir);
             string eDateTime = DateTime.Now.ToString("ss-dd-MM-yyyy");
             int pages = 0;
@@ -860,7 +805,7 @@ namespace Scan2EZTwain
                 EZTwain.SetResolution(Convert.ToInt16(resolution.Text));
                 EZTwain.SetBlankPageMode(Convert.ToInt16(skippages.Text));
                 EZTwain.SetXferCount(-1);
-                EZTwain.BeginMultipageFile(outdir + "\\" + sTextToEnter + "_" + eDateTime + ".pdf");
+                EZTwain.BeginMultipageFile(outdir + "\\" + Job_Name + "_" + eDateTime + ".pdf");
 
                 Tesseract ocr = new Tesseract();
                 ocr.Init(txtPathTess.Text, txtLang.Text, false);
@@ -872,7 +817,7 @@ namespace Scan2EZTwain
                     if (hDIB == IntPtr.Zero)
                         break;
                     pages++;
-                    string page = outdir + string.Format("\\{0}_{1}{2}_{3}", sTextToEnter, imagename.Text, pages, eDateTime);
+                    string page = outdir + string.Format("\\{0}_{1}{2}_{3}", Job_Name, imagename.Text, pages, eDateTime);
                     openFileDialog3.FileName = "";
                     openFileDialog1.FileName = page + ".tif";
                     panel2.Visible = false;
@@ -896,8 +841,8 @@ namespace Scan2EZTwain
             if (EZTwain.LastErrorCode() != TwainConstants.TWRC_SUCCESS)
             {
                 EZTwain.ReportLastError("Unable to scan.");
-                Form1.CreateLogFiles logs = new Form1.CreateLogFiles();
-                logs.ErrorLog(Application.StartupPath + @"\Logs\", "==>Action: OCR Forms" + Environment.NewLine + "==>Event: Unable to Scan" + Environment.NewLine + "==>Application Exception:Unable to acquire image from scanner. Paper not loaded or paper jam");
+                Form1.CreateLogFiles createlogs = new Form1.CreateLogFiles();
+                createlogs.ErrorLog(Application.StartupPath + @"\Logs\", "==>Action: OCR Forms" + Environment.NewLine + "==>Event: Unable to Scan" + Environment.NewLine + "==>Application Exception:Unable to acquire image from scanner. Paper not loaded or paper jam");
                 return;
             }
 

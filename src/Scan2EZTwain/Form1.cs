@@ -3,11 +3,8 @@ using System;
 using System.Diagnostics;
 using System.ComponentModel;
 using System.Drawing;
-using System.Drawing.Printing;
 using System.Runtime.InteropServices;
 using System.Text;
-using Google.GData.Documents;
-using Google.GData.Client;
 using Dosadi.EZTwain;
 using System.Windows.Forms;
 using System.Threading;
@@ -22,7 +19,7 @@ namespace Scan2EZTwain
 
         private const int WM_SIZING = 0x0214;
         private const int CP_NOCLOSE_BUTTON = 0x200;
-        private const int THUMBNAIL_MIN_SIZE = 256;
+        private const int SOURCE_NAME_SIZE = 256;
 
         private IntPtr m_hdib = IntPtr.Zero;
         private Bitmap m_image;
@@ -222,7 +219,6 @@ namespace Scan2EZTwain
         {
             //Get The Version
             Version version = new Version(Application.ProductVersion);
-            Version appver = new Version(Application.ProductVersion);
             string mUserid;
 
             string startup_path_log = Application.StartupPath;
@@ -238,16 +234,14 @@ namespace Scan2EZTwain
 
             string username = @"YOUR_USERNAME";
             string password = @"YOUR_PASSWORD";
-            string urididi;
-
-            urididi = version.Major.ToString() + "." + version.Minor.ToString() + "." + appver.Build.ToString() + "." + appver.Revision.ToString() + ".o";
+            string current_version = version.Major + "." + version.Minor + "." + version.Build + "." + version.Revision + ".o";
 
 
             //A 'GET' request to the remote URL
             System.Net.WebRequest http_cmnd;
             try
             {
-             http_cmnd = System.Net.HttpWebRequest.Create("http://www.docvendor.example/members/http_html_MySQL_Query.php?sql=UPDATE`CubeCart_customer`SET`current_version`= '" + SqlValue(urididi) + "'" + "WHERE email='" + SqlValue(mUserid) + "'"  + " LIMIT 1 ;&out=y");
+             http_cmnd = System.Net.HttpWebRequest.Create("http://www.docvendor.example/members/http_html_MySQL_Query.php?sql=UPDATE`CubeCart_customer`SET`current_version`= '" + SqlValue(current_version) + "'" + "WHERE email='" + SqlValue(mUserid) + "'"  + " LIMIT 1 ;&out=y");
              http_cmnd.Method = "GET";
              http_cmnd.Timeout = 4000;
              http_cmnd.Credentials = new System.Net.NetworkCredential(username, password);
@@ -596,13 +590,12 @@ namespace Scan2EZTwain
 
             if (EZTwain.GetSourceList())
             {
-                devName.EnsureCapacity(THUMBNAIL_MIN_SIZE);
+                devName.EnsureCapacity(SOURCE_NAME_SIZE);
 
                 while (EZTwain.GetNextSourceName(devName))
                 {
-                    string mystring = devName.ToString();
-                    MessageBox.Show(mystring);
-                    devName.EnsureCapacity(THUMBNAIL_MIN_SIZE);
+                    MessageBox.Show(devName.ToString());
+                    devName.EnsureCapacity(SOURCE_NAME_SIZE);
                 }
             }
             else
@@ -835,7 +828,7 @@ namespace Scan2EZTwain
 
             // LEFT FLASH CONTROL
 
-            lbl_Result.Text = "The Left Menu - " + e.args.ToString() + " " + e.command.ToString() + " was clicked";
+            lbl_Result.Text = "The Left Menu - " + e.args + " " + e.command + " was clicked";
 
             switch (e.args)
             {
@@ -914,7 +907,7 @@ namespace Scan2EZTwain
 // This handles the AxShockwaveFlash2 Event from the Website UI - TOP FLASH
         private void axShockwaveFlash2_FSCommand(object sender, AxShockwaveFlashObjects._IShockwaveFlashEvents_FSCommandEvent e)
         {
-            lb2_Result.Text = "The Top Menu - " + e.args.ToString() + " " + e.command.ToString() + " was clicked";
+            lb2_Result.Text = "The Top Menu - " + e.args + " " + e.command + " was clicked";
             
             if (e.command == "exit")
             {
@@ -973,7 +966,7 @@ namespace Scan2EZTwain
         // This handles the AxShockwaveFlash3 Event from the Website UI - BOTTOM FLASH  
         private void axShockwaveFlash3_FSCommand(object sender, AxShockwaveFlashObjects._IShockwaveFlashEvents_FSCommandEvent e)
         {
-            lb3_Result.Text = "The Advert Menu - " + e.args.ToString() + " " + e.command.ToString() + " was clicked";
+            lb3_Result.Text = "The Advert Menu - " + e.args + " " + e.command + " was clicked";
         }
 
         private void InstallFlashPlayer()
