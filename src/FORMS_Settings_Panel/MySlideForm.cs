@@ -322,12 +322,10 @@ namespace FORMS_Settings_Panel
 
         private void button1_Click(object sender, EventArgs e)
         {
-            object UTF8_File = learn_from.SelectedItem;
-			
-			object bSELECTED = "Learn From File";
+			object learnFromFile = "Learn From File";
 			// Both sides are typed object, so this must stay the same string as the learn_from
 			// item. Any other selection, including none, takes the scanner path.
-			if (learn_from.SelectedItem == bSELECTED) 
+			if (learn_from.SelectedItem == learnFromFile) 
 			{
                 m_parent.Call_Thread_MyDoOCR();
 			} else 

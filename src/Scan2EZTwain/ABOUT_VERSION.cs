@@ -129,9 +129,8 @@ namespace Scan2EZTwain
 				ocr_ver_text_box.Text = Scan2EZTwain.Properties.Settings.Default.OCR_Info;
 
 				Version thisVersion = new Version(Application.ProductVersion);
-				Version AssemblyVersion = new Version(Application.ProductVersion);
 
-				app_version_text_box.Text = thisVersion.Major + "." + thisVersion.Minor + " R:" + AssemblyVersion.Revision + " - B:" + AssemblyVersion.Build;
+				app_version_text_box.Text = thisVersion.Major + "." + thisVersion.Minor + " R:" + thisVersion.Revision + " - B:" + thisVersion.Build;
 
 				ShouldCloseNow = false;
 				tmrCheckIfNeedToCloseDialog.Start();

@@ -11,7 +11,6 @@ namespace Scan2EZTwain
     using System;
     using System.ComponentModel;
     using System.Drawing;
-    using System.Threading;
     using System.Windows.Forms;
     using Timer = System.Windows.Forms.Timer;
 
@@ -58,7 +57,7 @@ namespace Scan2EZTwain
         private void InitializeComponent()
         {
             this.components = new Container();
-            var componentResourceManager = new ComponentResourceManager(typeof(Email));
+            var resources = new ComponentResourceManager(typeof(Email));
             this.tmrCheckIfNeedToCloseDialog = new Timer(this.components);
             this.label1 = new Label();
             this.label2 = new Label();
@@ -117,7 +116,7 @@ namespace Scan2EZTwain
             this.label4.TabIndex = 28;
             this.label4.Text = "Email Address";
             // btn_Close
-            this.btn_Close.Image = ((Image)(componentResourceManager.GetObject("btn_Close.Image")));
+            this.btn_Close.Image = ((Image)(resources.GetObject("btn_Close.Image")));
             this.btn_Close.Location = new Point(345, 343);
             this.btn_Close.Name = "btn_Close";
             this.btn_Close.Size = new Size(86, 38);
@@ -143,7 +142,7 @@ namespace Scan2EZTwain
             this.emailaddr_txt.TextChanged += new EventHandler(this.OnTextChanged);
             // btnSend
             this.btnSend.ForeColor = SystemColors.ActiveCaptionText;
-            this.btnSend.Image = ((Image)(componentResourceManager.GetObject("btnSend.Image")));
+            this.btnSend.Image = ((Image)(resources.GetObject("btnSend.Image")));
             this.btnSend.Location = new Point(43, 244);
             this.btnSend.Name = "btnSend";
             this.btnSend.Size = new Size(80, 80);
@@ -160,7 +159,7 @@ namespace Scan2EZTwain
             this.edtSubject.TextChanged += new EventHandler(this.OnTextChanged);
             // btnBrowse
             this.btnBrowse.Font = new Font("Verdana", 6.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            this.btnBrowse.Image = ((Image)(componentResourceManager.GetObject("btnBrowse.Image")));
+            this.btnBrowse.Image = ((Image)(resources.GetObject("btnBrowse.Image")));
             this.btnBrowse.Location = new Point(43, 158);
             this.btnBrowse.Name = "btnBrowse";
             this.btnBrowse.Size = new Size(80, 80);
@@ -170,11 +169,11 @@ namespace Scan2EZTwain
             this.btnBrowse.UseVisualStyleBackColor = true;
             this.btnBrowse.Click += new EventHandler(this.btnBrowse_Click);
             // openFileDialog1
-            this.openFileDialog1.Filter = componentResourceManager.GetString("openFileDialog1.Filter");
+            this.openFileDialog1.Filter = resources.GetString("openFileDialog1.Filter");
             this.openFileDialog1.Multiselect = true;
             this.openFileDialog1.Title = "Select Email Attachments";
             // pictureBox1
-            this.pictureBox1.Image = ((Image)(componentResourceManager.GetObject("pictureBox1.Image")));
+            this.pictureBox1.Image = ((Image)(resources.GetObject("pictureBox1.Image")));
             this.pictureBox1.Location = new Point(1, 2);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new Size(62, 47);
@@ -199,7 +198,7 @@ namespace Scan2EZTwain
             this.Controls.Add(this.label1);
             this.Font = new Font("Verdana", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             this.FormBorderStyle = FormBorderStyle.None;
-            this.Icon = ((Icon)(componentResourceManager.GetObject("$this.Icon")));
+            this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
             this.Margin = new Padding(4);
             this.MinimizeBox = false;
             this.Name = "Email";
@@ -275,17 +274,17 @@ namespace Scan2EZTwain
         }
         private void btnSend_Click(object sender, EventArgs e)
         {
-            MAPI mAPI = new MAPI();
+            MAPI mapi = new MAPI();
             // The whole address box goes in as one recipient string, including any semicolons the
             // user typed.
-            mAPI.AddRecipientTo(this.emailaddr_txt.Text);
+            mapi.AddRecipientTo(this.emailaddr_txt.Text);
             // A file that fails to attach is reported and skipped, and the remaining files are
             // still attached.
             foreach (string fileName in att_name_ListBox2.Items)
             {
                 try
                 {
-                    mAPI.AddAttachment(fileName);
+                    mapi.AddAttachment(fileName);
                 }
                 catch (Exception exception)
                 {
@@ -295,7 +294,7 @@ namespace Scan2EZTwain
                 }
             }
             // The subject comes from the text box, and the body is always empty.
-            mAPI.SendMailPopup(this.edtSubject.Text, "");
+            mapi.SendMailPopup(this.edtSubject.Text, "");
         }
         private void btn_Close_Click(object sender, EventArgs e)
         {
@@ -307,11 +306,9 @@ namespace Scan2EZTwain
             // The list is cleared before the dialog opens, so each browse replaces the
             // attachments, and cancelling leaves the list empty.
             this.att_name_ListBox2.Items.Clear();
-            string scanPath = Properties.Settings.Default.ScanPath;
             // Browsing starts in the saved scan folder.
-            this.openFileDialog1.InitialDirectory = scanPath;
-            DialogResult dialogResult = this.openFileDialog1.ShowDialog();
-            if (dialogResult == DialogResult.OK)
+            this.openFileDialog1.InitialDirectory = Properties.Settings.Default.ScanPath;
+            if (this.openFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 foreach (string fileName in openFileDialog1.FileNames)
                 {
