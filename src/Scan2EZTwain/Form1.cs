@@ -77,22 +77,22 @@ namespace Scan2EZTwain
                 if (edge == 1 || edge == 2)
                 {
                     // left or right edge
-                    rc.Bottom = rc.Top + (int)(1.0 * Width / widthRatio);
+                    rc.Bottom = rc.Top + (int)(Width / widthRatio);
                 }
                 else if (edge == 3 || edge == 6)
                 {
                     // top or bottom edge
-                    rc.Right = rc.Left + (int)(widthRatio * Height / 1.0);
+                    rc.Right = rc.Left + (int)(widthRatio * Height);
                 }
                 else if (edge == 8)
                 {
                     // bottom right corner
-                    rc.Bottom = rc.Top + (int)(1.0 * Width / widthRatio);
+                    rc.Bottom = rc.Top + (int)(Width / widthRatio);
                 }
                 else if (edge == 4)
                 {
                     // top left corner
-                    rc.Left = rc.Right - (int)(widthRatio * Height / 1.0);
+                    rc.Left = rc.Right - (int)(widthRatio * Height);
                 }
 
                 Marshal.StructureToPtr(rc, m.LParam, true);
